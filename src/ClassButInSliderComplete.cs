@@ -1,0 +1,8 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+
+
+public class ClassButInSliderComplete : ClassBaseObject {
+
+
+}

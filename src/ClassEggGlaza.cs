@@ -1,0 +1,108 @@
+using UnityEngine;
+
+public class ClassEggGlaza : ClassPartEgg
+{
+    private static int Ii = 1;
+
+
+    /// <summary>
+    /// is fixed frame for movie clip
+    /// </summary>
+    public bool isFixedFramee;
+
+
+    /// <summary>
+    /// own num
+    /// </summary>
+    public int numFixedFramee = -1;
+
+
+	// Use this for initialization
+    public override void Start()
+    {
+        nameAnim = "glaza";
+
+        base.Start();
+
+        // istart fixed frame
+        if( numFixedFramee > -1 )
+        {
+            gotoAndStop( nameAnim , numFixedFramee );
+        }
+	}
+
+
+    /// <param name="numFrame"></param>
+    public override void gotoAndStopNumFrame( int numFrame )
+    {
+        // A fixed frame ignores every later frame request.
+        if( isFixedFramee )
+        {
+            return;
+        }
+
+
+        // Frames above 5 fold back into 1..5 by five: 6,11,...,26 to 1 up to 10,...,30 to 5; other
+        // values pass through unchanged.
+        switch (numFrame)
+        {
+            // instead
+            case 6:
+            case 11:
+            case 16:
+            case 21:
+            case 26:
+
+                numFrame = 1;
+
+                break;
+
+            // instead
+            case 7:
+            case 12:
+            case 17:
+            case 22:
+            case 27:
+
+                numFrame = 2;
+
+                break;
+
+            // instead
+            case 8:
+            case 13:
+            case 18:
+            case 23:
+            case 28:
+
+                numFrame = 3;
+
+                break;
+
+            // instead
+            case 9:
+            case 14:
+            case 19:
+            case 24:
+            case 29:
+
+                numFrame = 4;
+
+                break;
+
+            // instead
+            case 10:
+            case 15:
+            case 20:
+            case 25:
+            case 30:
+
+                numFrame = 5;
+
+                break;
+        }
+
+        
+        base.gotoAndStopNumFrame( numFrame );
+    }
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class ClassGDPR : ClassBaseMenuSlider {
+	static string KEY_GDPR = "KEY_GDPR";
+
+	public override void Start (){
+		base.Start ();
+
+	}
+
+	public void clickGoogle(){
+		ClassLinks.ClickGoogle ();
+	}
+
+	public void clickRenvivan(){
+		ClassLinks.ClickRenvivanPP ();
+	}
+
+	public void clickYes(){
+		// Consent is stored as the string "0".
+		SetValueGDRP ("0");
+		clickClose ();
+	}
+
+	public void clickNo(){
+		// Refusal stores nothing and opens the no-ads purchase.
+		clickClose ();
+		ClassLevelController.SHOP_NOADS ();
+	}
+
+	public override void clickClose (){
+		base.clickClose ();
+
+	}
+	
+
+	public static string GetValueGDPR(){
+		// Returns "0" when nothing has been stored yet, which matches the value that Yes writes.
+		string resKey = PlayerPrefs.GetString (KEY_GDPR, "0");
+		Debug.Log ("ClassGDPR GetValueGDPR=" + resKey);
+		return resKey;
+	}
+
+	public static void SetValueGDRP(string value){
+		Debug.Log ("ClassGDPR SetValueGDRP=" + value);
+		PlayerPrefs.SetString (KEY_GDPR, value);
+	}
+
+}

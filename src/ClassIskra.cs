@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Called when the animation ends to remove the whole object.
+/// </summary>
+[System.Serializable]
+public class ClassIskra : MonoBehaviour
+{
+
+    public void stopAnimate()
+    {
+        var obj = gameObject;
+        DestroyObject(obj);
+    }
+
+
+}
