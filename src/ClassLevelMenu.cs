@@ -57,7 +57,7 @@ public class ClassLevelMenu : MonoBehaviour
     // Use this for initialization
     private void Start()
     {
-        ClassAdMobeReward.loadAd();
+        ClassAdMobeReward.loadAd(-1);
 
         StartCoroutine(waitStart());
     }

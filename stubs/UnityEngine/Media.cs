@@ -1,0 +1,178 @@
+// Stand-in for Unity's rendering, animation and audio: renderers, sprites, materials, particle
+// systems, Animator and AudioSource keep what is set and record what is played; nothing is drawn
+// or heard. Animation events reach the game from the host through SendMessage.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Texture : Object { public int width = 256, height = 256; }
+	public class Texture2D : Texture { public Texture2D() { } public Texture2D(int w, int h) { width = w; height = h; } }
+	public class Shader : Object { public static Shader Find(string n) { return new Shader { name = n }; } }
+
+	public class Material : Object
+	{
+		public Color color = Color.white;
+		public Shader shader;
+		public Texture mainTexture;
+		public Material() { }
+		public Material(Material source) { name = source.name; color = source.color; shader = source.shader; mainTexture = source.mainTexture; }
+		public Material(Shader s) { shader = s; }
+		public void SetColor(string prop, Color c) { color = c; }
+		public Color GetColor(string prop) { return color; }
+	}
+
+	public class Sprite : Object
+	{
+		public Texture2D texture;
+		public Rect rect;
+		public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / 100f, rect.height / 100f, 0)); } }
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+		{
+			return new Sprite { texture = texture, rect = rect, name = texture != null ? texture.name : "sprite" };
+		}
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot); }
+	}
+
+	public class Renderer : Component, ICloneFixup
+	{
+		void ICloneFixup.AfterClone(Func<object, object> remap) { if (instance != null) instance = new Material(instance); }
+		public bool enabled = true;
+		public Material sharedMaterial = new Material { name = "Default" };
+		Material instance;
+		public int sortingOrder;
+		public string sortingLayerName = "Default";
+		public Material material
+		{
+			get { if (instance == null) instance = new Material(sharedMaterial); return instance; }
+			set { instance = value; sharedMaterial = value; }
+		}
+		public Material[] materials { get { return new[] { material }; } }
+		public Bounds bounds { get { return new Bounds(transform.position, Vector3.Scale(Extent(), transform.lossyScale)); } }
+		internal virtual Vector3 Extent() { return Vector3.one; }
+		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+	}
+
+	public class SpriteRenderer : Renderer
+	{
+		public Sprite sprite;
+		public Color color = Color.white;
+		public bool flipX, flipY;
+		internal override Vector3 Extent() { return sprite != null && sprite.rect.width > 0 ? sprite.bounds.size : Vector3.one; }
+	}
+	public class MeshRenderer : Renderer { }
+
+	public class LineRenderer : Renderer
+	{
+		public int positionCount;
+		public float startWidth, endWidth;
+		public Color startColor, endColor;
+		public Vector3[] positions = new Vector3[0];
+		public bool useWorldSpace = true;
+		public void SetVertexCount(int n) { positionCount = n; Array.Resize(ref positions, n); }
+		public void SetPosition(int i, Vector3 p) { if (i >= positions.Length) SetVertexCount(i + 1); positions[i] = p; }
+		public void SetPositions(Vector3[] ps) { positions = (Vector3[])ps.Clone(); positionCount = ps.Length; }
+		public void SetWidth(float a, float b) { startWidth = a; endWidth = b; }
+		public void SetColors(Color a, Color b) { startColor = a; endColor = b; }
+	}
+	public class TrailRenderer : Renderer { public float time; public void Clear() { } }
+
+	public sealed class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+		public bool isStopped { get { return !isPlaying; } }
+		public bool loop = true;
+		public float startLifetime = 1f, startSpeed = 1f, startSize = 1f, duration = 1f;
+		public Color startColor = Color.white;
+		readonly EmissionModule emissionModule = new EmissionModule();
+		readonly MainModule mainModule = new MainModule();
+		public EmissionModule emission { get { return emissionModule; } }
+		public MainModule main { get { return mainModule; } }
+		public void Play(bool withChildren = true) { isPlaying = true; Engine.Record("ParticleSystem.Play " + name); }
+		public void Stop(bool withChildren = true) { isPlaying = false; }
+		public void Pause(bool withChildren = true) { isPlaying = false; }
+		public void Clear(bool withChildren = true) { }
+		public void Emit(int count) { Engine.Record("ParticleSystem.Emit " + name + " " + count); }
+
+		public struct MinMaxCurve
+		{
+			public float constant;
+			public MinMaxCurve(float constant) { this.constant = constant; }
+			public static implicit operator MinMaxCurve(float f) { return new MinMaxCurve(f); }
+		}
+		public class EmissionModule
+		{
+			public bool enabled = true;
+			public MinMaxCurve rateOverTime = 10f;
+			public MinMaxCurve rate { get { return rateOverTime; } set { rateOverTime = value; } }
+		}
+		public class MainModule
+		{
+			public MinMaxCurve startLifetime = 1f, startSpeed = 1f, startSize = 1f;
+			public bool loop = true;
+			public float duration = 1f;
+		}
+	}
+
+	public class AnimationClip : Object { public float length = 1f; public float frameRate = 60f; }
+	public class RuntimeAnimatorController : Object { public AnimationClip[] animationClips = new AnimationClip[0]; }
+	public enum AnimatorCullingMode { AlwaysAnimate = 0 }
+	public sealed class Animator : Behaviour
+	{
+		public float speed = 1f;
+		public RuntimeAnimatorController runtimeAnimatorController = new RuntimeAnimatorController();
+		public string CurrentState = "";
+		public readonly Dictionary<string, object> Parameters = new Dictionary<string, object>();
+		public bool isInitialized { get { return true; } }
+		public void Play(string state, int layer = -1, float normalizedTime = 0f) { CurrentState = state; Engine.Record("Animator.Play " + name + " " + state + (normalizedTime != 0f ? " " + normalizedTime : "")); }
+		public void SetTrigger(string n) { Parameters[n] = true; Engine.Record("Animator.SetTrigger " + name + " " + n); }
+		public void ResetTrigger(string n) { Parameters.Remove(n); }
+		public void SetBool(string n, bool v) { Parameters[n] = v; }
+		public bool GetBool(string n) { object v; return Parameters.TryGetValue(n, out v) && (bool)v; }
+		public void SetInteger(string n, int v) { Parameters[n] = v; }
+		public int GetInteger(string n) { object v; return Parameters.TryGetValue(n, out v) ? (int)v : 0; }
+		public void SetFloat(string n, float v) { Parameters[n] = v; }
+		public float GetFloat(string n) { object v; return Parameters.TryGetValue(n, out v) ? (float)v : 0f; }
+	}
+	public sealed class Animation : Behaviour
+	{
+		public bool isPlaying { get; private set; }
+		public bool Play() { isPlaying = true; Engine.Record("Animation.Play " + name); return true; }
+		public bool Play(string clip) { isPlaying = true; Engine.Record("Animation.Play " + name + " " + clip); return true; }
+		public void Stop() { isPlaying = false; }
+	}
+
+	public sealed class AudioClip : Object { public float length = 1f; }
+
+	public sealed class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f, pitch = 1f, time;
+		public bool loop, mute, playOnAwake = true;
+		public Audio.AudioMixerGroup outputAudioMixerGroup;
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; Engine.Record("AudioSource.Play " + (clip != null ? clip.name : "null") + (mute ? " (muted)" : "")); }
+		public void PlayOneShot(AudioClip c, float v = 1f) { Engine.Record("AudioSource.PlayOneShot " + (c != null ? c.name : "null")); }
+		public void Stop() { isPlaying = false; }
+		public void Pause() { isPlaying = false; Engine.Record("AudioSource.Pause " + (clip != null ? clip.name : "null")); }
+		public void UnPause() { isPlaying = true; Engine.Record("AudioSource.UnPause " + (clip != null ? clip.name : "null")); }
+	}
+}
+
+namespace UnityEngine.Audio
+{
+	public class AudioMixerGroup : Object { }
+	public class AudioMixer : Object
+	{
+		readonly Dictionary<string, AudioMixerGroup> groups = new Dictionary<string, AudioMixerGroup>();
+		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+		public AudioMixerGroup[] FindMatchingGroups(string path)
+		{
+			AudioMixerGroup g;
+			if (!groups.TryGetValue(path, out g)) groups[path] = g = new AudioMixerGroup { name = path };
+			return new[] { g };
+		}
+		public bool SetFloat(string n, float v) { floats[n] = v; Engine.Record("AudioMixer.SetFloat " + n + " " + v); return true; }
+		public bool GetFloat(string n, out float v) { return floats.TryGetValue(n, out v); }
+	}
+}

@@ -1,0 +1,146 @@
+// Stand-in for Unity's player services: Input (set by the host), Screen (a fixed size), Camera
+// (orthographic), PlayerPrefs (in memory), Application (Android; OpenURL and Quit recorded),
+// SystemInfo, Debug, Resources (registered prefabs, blank art) and SceneManager.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum KeyCode { None = 0, Escape = 27, Space = 32, Return = 13 }
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxEditor = 16 }
+
+	public static class Input
+	{
+		public static Vector3 mousePosition;
+		static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+		static readonly List<Action> queued = new List<Action>();
+		public static bool GetMouseButton(int b) { return held[b]; }
+		public static bool GetMouseButtonDown(int b) { return down[b]; }
+		public static bool GetMouseButtonUp(int b) { return up[b]; }
+		public static bool GetKeyDown(KeyCode k) { return keysDown.Contains(k); }
+		public static bool GetKey(KeyCode k) { return keysDown.Contains(k); }
+		public static int touchCount { get { return held[0] ? 1 : 0; } }
+
+		/// <summary>Host: the key counts as pressed during the next frame.</summary>
+		public static void PressKey(KeyCode k) { queued.Add(() => keysDown.Add(k)); }
+		/// <summary>Host: the mouse button goes down or up at the next frame.</summary>
+		public static void SetMouseButton(int b, bool pressed)
+		{
+			queued.Add(() => { if (held[b] != pressed) { if (pressed) down[b] = true; else up[b] = true; } held[b] = pressed; });
+		}
+		internal static void BeginFrame() { foreach (Action a in queued.ToArray()) a(); queued.Clear(); }
+		internal static void EndFrame() { keysDown.Clear(); Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); }
+		internal static void Reset() { EndFrame(); queued.Clear(); Array.Clear(held, 0, 3); mousePosition = Vector3.zero; }
+	}
+
+	public static class Screen
+	{
+		public static int width = 1280;
+		public static int height = 720;
+		public static float dpi = 320;
+	}
+
+	public sealed class Camera : Behaviour
+	{
+		public bool orthographic = true;
+		public float orthographicSize = 5f;
+		public float fieldOfView = 60f;
+		public Color backgroundColor;
+		public static Camera main
+		{
+			get
+			{
+				foreach (Camera c in FindObjectsOfType<Camera>()) if (c.CompareTag("MainCamera")) return c;
+				return null;
+			}
+		}
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		public Vector3 ScreenToWorldPoint(Vector3 p)
+		{
+			Vector3 c = transform.position;
+			return new Vector3(c.x + (p.x / Screen.width - 0.5f) * 2f * orthographicSize * aspect,
+				c.y + (p.y / Screen.height - 0.5f) * 2f * orthographicSize, c.z + p.z);
+		}
+		public Vector3 WorldToScreenPoint(Vector3 p)
+		{
+			Vector3 c = transform.position;
+			return new Vector3(((p.x - c.x) / (2f * orthographicSize * aspect) + 0.5f) * Screen.width,
+				((p.y - c.y) / (2f * orthographicSize) + 0.5f) * Screen.height, p.z - c.z);
+		}
+	}
+
+	public static class PlayerPrefs
+	{
+		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		public static int GetInt(string key, int def = 0) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : def; }
+		public static float GetFloat(string key, float def = 0f) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : def; }
+		public static string GetString(string key, string def = "") { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : def; }
+		public static void SetInt(string key, int value) { values[key] = value; }
+		public static void SetFloat(string key, float value) { values[key] = value; }
+		public static void SetString(string key, string value) { values[key] = value; }
+		public static bool HasKey(string key) { return values.ContainsKey(key); }
+		public static void DeleteKey(string key) { values.Remove(key); }
+		public static void DeleteAll() { values.Clear(); }
+		public static void Save() { }
+		/// <summary>Host: every saved key and value.</summary>
+		public static IDictionary<string, object> All { get { return new SortedDictionary<string, object>(values); } }
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform = RuntimePlatform.Android;
+		public static string version = "1.0";
+		public static bool isEditor = false;
+		public static string persistentDataPath = "/tmp";
+		public static int targetFrameRate = -1;
+		public static readonly List<string> OpenedUrls = new List<string>();
+		public static bool QuitCalled;
+		public static void OpenURL(string url) { OpenedUrls.Add(url); Engine.Record("Application.OpenURL " + url); }
+		public static void Quit() { QuitCalled = true; Engine.Record("Application.Quit"); }
+		static Application() { Engine.ResetHooks.Add(() => { OpenedUrls.Clear(); QuitCalled = false; }); }
+	}
+
+	public static class SystemInfo
+	{
+		public static int maxTextureSize = 4096;
+		public static int systemMemorySize = 4096;
+		public static string deviceModel = "stand-in";
+		public static string deviceUniqueIdentifier = "stand-in-device";
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { Engine.Record(message == null ? "Null" : message.ToString()); }
+		public static void Log(object message, Object context) { Log(message); }
+		public static void LogWarning(object message) { Log(message); }
+		public static void LogError(object message) { Engine.Error(message == null ? "Null" : message.ToString()); }
+		public static void LogException(Exception e) { Engine.Exception(e, null); }
+	}
+
+	public static class Resources
+	{
+		public static Object Load(string path) { return Engine.LoadAsset(path, null); }
+		public static Object Load(string path, Type type) { return Engine.LoadAsset(path, type); }
+		public static T Load<T>(string path) where T : Object { return (T)Engine.LoadAsset(path, typeof(T)); }
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+	}
+
+	public class AsyncOperation : YieldInstruction { public bool isDone = true; }
+}
+
+namespace UnityEngine.SceneManagement
+{
+	public struct Scene
+	{
+		public string name { get; internal set; }
+		public int buildIndex { get; internal set; }
+	}
+
+	public static class SceneManager
+	{
+		public static Scene GetActiveScene() { return new Scene { name = Engine.sceneName, buildIndex = Engine.sceneIndex }; }
+		public static void LoadScene(string name) { Engine.RequestLoad(name, -1); }
+		public static void LoadScene(int index) { Engine.RequestLoad(null, index); }
+	}
+}

@@ -1,0 +1,154 @@
+// Stand-in for Unity UI (Text, Image, Button, Canvas, CanvasRenderer, Outline), UnityEvent and the
+// EventSystems handler interfaces. Buttons keep their onClick listeners; inspector links are
+// persistent listeners (target and method name) that Instantiate points at the copied objects.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+
+	public abstract class UnityEventBase
+	{
+		internal readonly List<KeyValuePair<Object, string>> persistent = new List<KeyValuePair<Object, string>>();
+		internal abstract UnityEventBase CloneRemapped(Func<object, object> remap);
+		/// <summary>An inspector link: calls the named method on the target.</summary>
+		public void AddPersistentListener(Object target, string method) { persistent.Add(new KeyValuePair<Object, string>(target, method)); }
+		protected void InvokePersistent()
+		{
+			foreach (KeyValuePair<Object, string> p in persistent.ToArray())
+			{
+				Object target = p.Key;
+				GameObject go = target as GameObject;
+				if (go != null) { go.SendMessage(p.Value, SendMessageOptions.RequireReceiver); continue; }
+				MonoBehaviour mb = target as MonoBehaviour;
+				if (mb != null && !Engine.Call(mb, p.Value)) Engine.Error("Missing method " + p.Value + " on " + mb);
+			}
+		}
+	}
+
+	[Serializable]
+	public class UnityEvent : UnityEventBase
+	{
+		readonly List<UnityAction> listeners = new List<UnityAction>();
+		public void AddListener(UnityAction a) { listeners.Add(a); }
+		public void RemoveListener(UnityAction a) { listeners.Remove(a); }
+		public void RemoveAllListeners() { listeners.Clear(); }
+		public void Invoke()
+		{
+			InvokePersistent();
+			foreach (UnityAction a in listeners.ToArray()) a();
+		}
+		internal override UnityEventBase CloneRemapped(Func<object, object> remap)
+		{
+			UnityEvent e = new UnityEvent();
+			foreach (KeyValuePair<Object, string> p in persistent) e.persistent.Add(new KeyValuePair<Object, string>((Object)remap(p.Key), p.Value));
+			return e;
+		}
+	}
+}
+
+namespace UnityEngine
+{
+	public sealed class Canvas : Behaviour
+	{
+		public int sortingOrder;
+		public Camera worldCamera;
+		public RenderMode renderMode;
+	}
+	public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
+
+	public sealed class CanvasRenderer : Component
+	{
+		float alpha = 1f;
+		public void SetAlpha(float a) { alpha = a; }
+		public float GetAlpha() { return alpha; }
+	}
+
+	public sealed class Font : Object { }
+}
+
+namespace UnityEngine.UI
+{
+	public class Graphic : EventSystems.UIBehaviour
+	{
+		public Color color = Color.white;
+		public Material material;
+		public bool raycastTarget = true;
+		public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
+	}
+	public class MaskableGraphic : Graphic { }
+
+	public class Text : MaskableGraphic
+	{
+		public string text = "";
+		public int fontSize = 14;
+		public Font font;
+		public TextAnchor alignment;
+		/// <summary>Half an em a character: the width the text would take on one line.</summary>
+		public float preferredWidth { get { return text.Length * fontSize * 0.5f; } }
+	}
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+	public class Image : MaskableGraphic
+	{
+		public Sprite sprite;
+		public Sprite overrideSprite;
+		public float fillAmount = 1f;
+		public bool preserveAspect;
+		public void SetNativeSize() { }
+		public Texture mainTexture { get { return sprite == null ? new Texture2D { name = "UnityWhite" } : sprite.texture ?? new Texture2D { name = sprite.name }; } }
+	}
+
+	public class Selectable : EventSystems.UIBehaviour
+	{
+		public bool interactable = true;
+		public Graphic targetGraphic;
+		public Image image { get { return targetGraphic as Image ?? GetComponent<Image>(); } }
+	}
+
+	public class Button : Selectable, EventSystems.IPointerClickHandler
+	{
+		[Serializable] public class ButtonClickedEvent : UnityEvent { }
+		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+		public void OnPointerClick(EventSystems.PointerEventData eventData)
+		{
+			if (interactable && isActiveAndEnabled) onClick.Invoke();
+		}
+	}
+
+	public class Shadow : EventSystems.UIBehaviour { public Color effectColor = Color.black; public Vector2 effectDistance = new Vector2(1, -1); }
+	public class Outline : Shadow { }
+}
+
+namespace UnityEngine.EventSystems
+{
+	public class UIBehaviour : MonoBehaviour { public virtual bool IsActive() { return isActiveAndEnabled; } }
+
+	public class BaseEventData { public GameObject selectedObject; }
+	public enum InputButton { Left = 0, Right = 1, Middle = 2 }
+	public class PointerEventData : BaseEventData
+	{
+		public Vector2 position, delta, pressPosition;
+		public GameObject pointerPress, pointerEnter, pointerDrag;
+		public InputButton button;
+		public int clickCount = 1, pointerId;
+		public bool dragging;
+		public PointerEventData() { }
+		public PointerEventData(EventSystem es) { }
+	}
+	public class EventSystem : UIBehaviour { public static EventSystem current; }
+
+	public interface IEventSystemHandler { }
+	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+	public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
+	public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
+	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+}
