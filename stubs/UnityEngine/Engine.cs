@@ -71,7 +71,8 @@ namespace UnityEngine
 		/// <summary>Forgets everything: objects, scenes, prefabs, prefs, time, input and records.</summary>
 		public static void Reset()
 		{
-			objects.Clear(); scenes.Clear(); prefabs.Clear(); coroutines.Clear(); invokes.Clear(); toDestroy.Clear();
+			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null && !go.destroyed) DestroyNow(go);
+			objects.Clear(); scenes.Clear(); prefabs.Clear(); folders.Clear(); coroutines.Clear(); invokes.Clear(); toDestroy.Clear();
 			Calls.Clear(); Errors.Clear(); deferred = null; pendingScene = null; pendingIndex = -1; fixedAccum = 0;
 			sceneName = ""; sceneIndex = -1; LevelLoadTime = 0;
 			Time.timeScale = 1f; Time.time = 0; Time.unscaledTime = 0; Time.fixedTime = 0; Time.deltaTime = 0; Time.frameCount = 0;
@@ -93,13 +94,18 @@ namespace UnityEngine
 			try { prefabs[path] = build(); } finally { BuildingPrefab = was; }
 		}
 		public static void RegisterAsset(string path, Object asset) { prefabs[path] = asset; }
+		static readonly Dictionary<string, Type> folders = new Dictionary<string, Type>();
+		/// <summary>What an untyped Resources.Load under this folder finds: a blank asset of the type.</summary>
+		public static void RegisterAssetFolder(string folder, Type type) { folders[folder] = type; }
 		internal static Object LoadAsset(string path, Type type)
 		{
 			Object o;
 			if (prefabs.TryGetValue(path, out o)) return o;
+			foreach (KeyValuePair<string, Type> f in folders) if (type == null && path.StartsWith(f.Key)) type = f.Value;
 			if (type == null || type == typeof(GameObject) || type == typeof(Object)) return null;
 			Object blank = (Object)Activator.CreateInstance(type);
 			blank.name = path.Substring(path.LastIndexOf('/') + 1);
+			prefabs[path] = blank;
 			return blank;
 		}
 		internal static void RequestLoad(string name, int index)
@@ -373,7 +379,7 @@ namespace UnityEngine
 			ParameterInfo[] ps = m.GetParameters();
 			object[] args = new object[ps.Length];
 			for (int i = 0; i < ps.Length; i++)
-				args[i] = i == 0 && hasArg ? arg : (ps[i].IsOptional ? ps[i].DefaultValue : (ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null));
+				args[i] = i == 0 && hasArg ? Convert(arg, ps[0].ParameterType) : (ps[i].IsOptional ? ps[i].DefaultValue : (ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null));
 			try
 			{
 				object r = m.Invoke(mb, args);
@@ -381,6 +387,12 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e) { Exception(e.InnerException, mb); }
 			return true;
+		}
+		static object Convert(object arg, Type to)
+		{
+			if (arg is string && to != typeof(string) && to != typeof(object) && (to.IsPrimitive || to.IsEnum))
+				return to.IsEnum ? Enum.Parse(to, (string)arg) : System.Convert.ChangeType(arg, to, System.Globalization.CultureInfo.InvariantCulture);
+			return arg;
 		}
 		internal static void Exception(Exception e, Object context)
 		{

@@ -1,0 +1,30 @@
+// Each test starts the example host on a reset engine; tests run one at a time.
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+	protected readonly Host host = new Host();
+
+	protected GameTest()
+	{
+		Engine.Output = null;
+		Engine.Reset();
+	}
+
+	protected void Launch(int frames = 100)
+	{
+		host.Start();
+		Engine.Step(frames);
+	}
+
+	protected static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
+
+	public void Dispose()
+	{
+		Assert.Empty(Engine.Errors);
+	}
+}
