@@ -92,7 +92,7 @@ public class Host
 		return new PointerEventData { position = Input.mousePosition, pointerPress = go, selectedObject = go };
 	}
 
-	/// <summary>A tap: press this frame, release and click the next.</summary>
+	/// <summary>A tap: press this frame, release and click the next. OnMouse messages go to objects with a collider, as Unity's raycast finds them.</summary>
 	public void Click(GameObject go)
 	{
 		Down(go);
@@ -107,7 +107,7 @@ public class Host
 		PointerEventData d = Data(go);
 		Handlers<IPointerDownHandler>(go, h => h.OnPointerDown(d));
 		Handlers<ISelectHandler>(go, h => h.OnSelect(d));
-		go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+		if (go.GetComponent<Collider2D>() != null) go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 		Engine.Step();
 	}
 
@@ -116,7 +116,7 @@ public class Host
 		Camera cam = Camera.main;
 		Vector3 world = (cam != null ? cam.ScreenToWorldPoint(Input.mousePosition) : Input.mousePosition) + new Vector3(x, y, 0);
 		Input.mousePosition = cam != null ? cam.WorldToScreenPoint(world) : world;
-		if (pressed != null) pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
+		if (pressed != null && pressed.GetComponent<Collider2D>() != null) pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
 		Engine.Step();
 	}
 
@@ -130,8 +130,11 @@ public class Host
 			PointerEventData d = Data(go);
 			Handlers<IPointerUpHandler>(go, h => h.OnPointerUp(d));
 			Handlers<IPointerClickHandler>(go, h => h.OnPointerClick(d));
-			go.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
-			go.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
+			if (go.GetComponent<Collider2D>() != null)
+			{
+				go.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+				go.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
+			}
 		}
 		Engine.Step();
 	}

@@ -12,7 +12,8 @@ public static partial class Scenes
 		Engine.RegisterAssetFolder("Sounds/", typeof(AudioClip));
 		Engine.RegisterAsset("MyAudioMixer", new AudioMixer { name = "MyAudioMixer" });
 		Engine.RegisterScene("Preloader", 0, Preloader);
-		Engine.RegisterScene("Menu", 101, Menu);
+		RegisterMenu();
+		for (int n = 1; n <= ClassFlags.CountLevels; n++) Engine.RegisterScene("Level_" + n, n, () => MainCamera());
 		Engine.RegisterPrefab("sliderFade", SliderFade);
 		Engine.RegisterPrefab("adMobeMenu", () => Obj("adMobeMenu", null, typeof(ClassAdMobeMenu)));
 	}
@@ -57,11 +58,9 @@ public static partial class Scenes
 		GameObject canvas = UI("Canvas", null, typeof(Canvas));
 		ClassPreloader pre = Obj("preloader", canvas.transform, typeof(ClassPreloader)).GetComponent<ClassPreloader>();
 		pre.textDebug = Label("textDebug", pre.transform);
-	}
-
-	static void Menu()
-	{
-		MainCamera();
+		GameObject picture = UI("picLoading", canvas.transform, typeof(Image), typeof(ClassPicLoading));
+		picture.GetComponent<Image>().sprite = Pic("loading");
+		picture.GetComponent<ClassPicLoading>().arrAnimGroza = Storm(picture.transform, 2);
 	}
 
 	static GameObject SliderFade()

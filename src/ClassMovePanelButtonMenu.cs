@@ -29,8 +29,9 @@ public class ClassMovePanelButtonMenu : ClassBasePartStory
         return new Vector3(transform.position.x, bottomYWorldPosition, transform.position.z);
     }
 
-    void OnDestroy()
+    public override void destroy()
     {
         NotificationCenter.getI.removeCallback(ClassButtonVideoMenu.ButtonVideoMenuClicked, buttonVideoMenuClicked);
+        base.destroy();
     }
 }

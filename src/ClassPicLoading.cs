@@ -18,9 +18,10 @@ public class ClassPicLoading : MonoBehaviour {
 	void Start () {
 		countAnim = arrAnimGroza.Length;
 		worldScreenSize = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0f));
+		Invoke ("startAnim", 1f);
 	}
 	/// <summary>
-	/// Reschedules itself every 0.5 to 3.5 s; nothing in this class starts the first call.
+	/// Reschedules itself every 0.5 to 3.5 s.
 	/// </summary>
 	void startAnim() {
 		// The int Range overload excludes the maximum, so the index stays within the array.

@@ -19,7 +19,7 @@ public class ClassSliderClearProgress : ClassBaseMenuSlider {
 			PlayerPrefs.SetInt(ClassIconLevel.OpenLevel+n,0);
 			PlayerPrefs.SetInt(ClassIconLevel.PassedLevel+n,0);
 			PlayerPrefs.SetInt(ClassIconLevel.ScoreLevel+n,0);
-			PlayerPrefs.SetInt(ClassIconLevel.MaxScoreLevel+n,0);
+			PlayerPrefs.SetInt(ClassScores.LEVEL_SCORES+n,0);
 			PlayerPrefs.SetInt(ClassIconLevel.NoSkipLevel+n,0);
 		}
 		// Also clears the recorded remove-ads and costume purchases, not just game progress.

@@ -71,7 +71,7 @@ namespace UnityEngine
 		/// <summary>Forgets everything: objects, scenes, prefabs, prefs, time, input and records.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null && !go.destroyed) DestroyNow(go);
+			foreach (GameObject go in objects.ToArray()) if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			objects.Clear(); scenes.Clear(); prefabs.Clear(); folders.Clear(); coroutines.Clear(); invokes.Clear(); toDestroy.Clear();
 			Calls.Clear(); Errors.Clear(); deferred = null; pendingScene = null; pendingIndex = -1; fixedAccum = 0;
 			sceneName = ""; sceneIndex = -1; LevelLoadTime = 0;
@@ -129,7 +129,7 @@ namespace UnityEngine
 			string name = pendingScene ?? scenes.First(s => s.Value.Key == pendingIndex).Key;
 			pendingScene = null; pendingIndex = -1;
 			foreach (GameObject go in objects.ToArray())
-				if (go.transform.parent == null && !go.dontDestroy && !go.destroyed) DestroyNow(go);
+				if (!go.destroyed && go.transform.parent == null && !go.dontDestroy) DestroyNow(go);
 			sceneName = name;
 			sceneIndex = scenes[name].Key;
 			LevelLoadTime = Time.time;
@@ -240,7 +240,7 @@ namespace UnityEngine
 				Call(mb, "OnDestroy");
 			}
 			comp.destroyed = true;
-			comp.gameObject.components.Remove(comp);
+			comp.owner.components.Remove(comp);
 			Forget(comp);
 		}
 		static void Forget(Component c)
@@ -252,7 +252,7 @@ namespace UnityEngine
 		// ---- Instantiate ---------------------------------------------------------------------
 		static readonly MethodInfo memberwise = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
-		internal static Object Clone(Object original, Vector3? pos, Quaternion? rot, Transform parent)
+		internal static Object Clone(Object original, Vector3? pos, Quaternion? rot, Transform parent, bool worldStays = false)
 		{
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject srcGo = original is Component ? ((Component)original).gameObject : original as GameObject;
@@ -271,7 +271,7 @@ namespace UnityEngine
 					if (pair.Key is Component) CopyFields((Component)pair.Key, (Component)pair.Value, map);
 				copy.name = srcGo.name + "(Clone)";
 				Transform tr = copy.transform;
-				if (parent != null) tr.SetParent(parent, false);
+				if (parent != null) tr.SetParent(parent, worldStays);
 				if (!srcGo.isPrefab && srcGo.transform.parent != null && parent == null)
 				{
 					tr.position = srcGo.transform.position; tr.rotation = srcGo.transform.rotation;
@@ -318,7 +318,7 @@ namespace UnityEngine
 				{
 					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute))) continue;
 					if (script && !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
-					if (f.Name == "gameObject" || f.Name.StartsWith("<")) continue;
+					if (f.Name == "owner" || f.Name.StartsWith("<")) continue;
 					object v = f.GetValue(src);
 					if (script && !Serializable(f.FieldType)) continue;
 					f.SetValue(dst, Remap(v, map, script));
@@ -383,7 +383,7 @@ namespace UnityEngine
 			try
 			{
 				object r = m.Invoke(mb, args);
-				if (r is IEnumerator && mb.gameObject.activeInHierarchy) StartCoroutine(mb, (IEnumerator)r, null);
+				if (r is IEnumerator && !mb.destroyed && mb.gameObject.activeInHierarchy) StartCoroutine(mb, (IEnumerator)r, null);
 			}
 			catch (TargetInvocationException e) { Exception(e.InnerException, mb); }
 			return true;
@@ -415,7 +415,7 @@ namespace UnityEngine
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
 		{
 			if (routine == null) return null;
-			if (!owner.gameObject.activeInHierarchy)
+			if (owner.destroyed || !owner.gameObject.activeInHierarchy)
 			{
 				Error("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;

@@ -54,6 +54,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Engine.Clone(original, position, rotation, parent); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null, null); }
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, null, null, parent); }
+		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Engine.Clone(original, null, null, parent, worldPositionStays); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Engine.Clone(original, position, rotation, parent); }
 
@@ -86,7 +87,11 @@ namespace UnityEngine
 		internal bool activeSelfField = true;
 		public string tag = "Untagged";
 		public int layer;
-		public Transform transform;
+		Transform tr;
+		public Transform transform
+		{
+			get { if (destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it."); return tr; }
+		}
 		public GameObject gameObject { get { return this; } }
 
 		public GameObject() : this("New Game Object") { }
@@ -94,13 +99,13 @@ namespace UnityEngine
 		{
 			this.name = name;
 			isPrefab = Engine.BuildingPrefab;
-			transform = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
-			Attach(transform);
+			tr = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
+			Attach(tr);
 			Engine.Register(this);
 			foreach (Type t in components) if (t != typeof(RectTransform)) AddComponent(t);
 		}
 
-		internal void Attach(Component c) { c.gameObject = this; components.Add(c); }
+		internal void Attach(Component c) { c.owner = this; components.Add(c); }
 
 		public bool activeSelf { get { return activeSelfField; } }
 		public bool activeInHierarchy
@@ -216,9 +221,16 @@ namespace UnityEngine
 		}
 	}
 
+	public class MissingReferenceException : Exception { public MissingReferenceException(string m) : base(m) { } }
+
 	public class Component : Object
 	{
-		public GameObject gameObject;
+		internal GameObject owner;
+		/// <summary>Like Unity, a destroyed component throws when its object is reached.</summary>
+		public GameObject gameObject
+		{
+			get { if (destroyed) throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it."); return owner; }
+		}
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public new string name { get { return gameObject.name; } set { gameObject.name = value; } }
@@ -236,7 +248,7 @@ namespace UnityEngine
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(method, value, options); }
 		public void SendMessage(string method, SendMessageOptions options) { gameObject.SendMessage(method, null, options); }
 		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage(method, value, options); }
-		public override string ToString() { return (gameObject != null ? gameObject.name : "?") + " (" + GetType().FullName + ")"; }
+		public override string ToString() { return (!ReferenceEquals(owner, null) ? owner.name : "?") + " (" + GetType().FullName + ")"; }
 	}
 
 	public class Behaviour : Component
@@ -249,11 +261,11 @@ namespace UnityEngine
 			{
 				if (enabledField == value) return;
 				enabledField = value;
-				if (this is MonoBehaviour && gameObject != null && gameObject.activeInHierarchy && ((MonoBehaviour)this).awoken)
+				if (this is MonoBehaviour && owner != null && owner.activeInHierarchy && ((MonoBehaviour)this).awoken)
 					Engine.Call((MonoBehaviour)this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledField && gameObject != null && gameObject.activeInHierarchy; } }
+		public bool isActiveAndEnabled { get { return enabledField && !destroyed && owner != null && owner.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour

@@ -42,7 +42,7 @@ namespace UnityEngine.Events
 		}
 		internal override UnityEventBase CloneRemapped(Func<object, object> remap)
 		{
-			UnityEvent e = new UnityEvent();
+			UnityEvent e = (UnityEvent)Activator.CreateInstance(GetType());
 			foreach (KeyValuePair<Object, string> p in persistent) e.persistent.Add(new KeyValuePair<Object, string>((Object)remap(p.Key), p.Value));
 			return e;
 		}
