@@ -43,7 +43,7 @@ public class Host
 				case "down": Down(Find(a[1])); break;
 				case "drag": Drag(F(a[1]), F(a[2])); break;
 				case "up": Up(); break;
-				case "back": Input.PressKey(KeyCode.Escape); Engine.Step(); break;
+				case "back": Input.PressKey(KeyCode.Escape); Engine.Step(2); break;
 				case "send": Find(a[1]).SendMessage(a[2], a.Length > 3 ? a[3] : null, SendMessageOptions.RequireReceiver); Engine.Step(); break;
 				case "hit": Hit(Find(a[1]), Find(a[2]), a.Length > 3 ? F(a[3]) : 10f); break;
 				case "enter": Trigger("OnTriggerEnter2D", Find(a[1]), Find(a[2])); break;

@@ -76,6 +76,9 @@ public static partial class Scenes
 
 		ClassNameMenu title = UI("nameMenu", canvas.transform, typeof(ClassNameMenu)).GetComponent<ClassNameMenu>();
 		title.nameGame = title.gameObject.AddComponent<Image>();
+		title.nameGame.sprite = Pic("nameGame");
+		ClassBaseAutoselectImage autoselect = title.gameObject.AddComponent<ClassBaseAutoselectImage>();
+		autoselect.ImageAutoSelect = title.nameGame;
 		title.transform.position = new Vector3(0, 2.5f, 0);
 
 		ClassButMusic music = Btn("butMusic", canvas.transform, null, null, typeof(ClassButMusic)).GetComponent<ClassButMusic>();
@@ -147,7 +150,7 @@ public static partial class Scenes
 		Btn("butTwitter", s.transform, s, "clickTwitter");
 		Btn("butStudio", s.transform, s, "clickRenvivan");
 		GameObject share = Btn("butShare", s.transform, null, null, typeof(ClassNativeShare));
-		share.GetComponent<Button>().onClick.AddPersistentListener(share.GetComponent<ClassNativeShare>(), "ShareScreenshotWithText");
+		share.GetComponent<Button>().onClick.AddPersistentListener(share.GetComponent<ClassNativeShare>(), "ShareScreenshotWithText", "");
 		GameObject rate = Btn("butRateSocial", s.transform, null, null, typeof(ClassButRate));
 		rate.GetComponent<Button>().onClick.AddPersistentListener(rate.GetComponent<ClassButRate>(), "click");
 		rate.GetComponent<ClassButRate>().fromWhere = ClassLinks.MENU_SOCIAL;

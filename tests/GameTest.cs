@@ -28,3 +28,10 @@ public abstract class GameTest : IDisposable
 		Assert.Empty(Engine.Errors);
 	}
 }
+
+public static class Play
+{
+	public static void Click(this Host host, string name) { host.Click(Host.Find(name)); }
+	public static bool Shown(string name) { GameObject go = GameObject.Find(name); return go != null; }
+	public static bool Called(string what) { return Engine.Calls.Exists(c => c.StartsWith(what)); }
+}

@@ -11,19 +11,17 @@ namespace UnityEngine.Events
 
 	public abstract class UnityEventBase
 	{
-		internal readonly List<KeyValuePair<Object, string>> persistent = new List<KeyValuePair<Object, string>>();
+		internal class PersistentCall { public Object target; public string method; public object argument; }
+		internal readonly List<PersistentCall> persistent = new List<PersistentCall>();
 		internal abstract UnityEventBase CloneRemapped(Func<object, object> remap);
 		/// <summary>An inspector link: calls the named method on the target.</summary>
-		public void AddPersistentListener(Object target, string method) { persistent.Add(new KeyValuePair<Object, string>(target, method)); }
+		public void AddPersistentListener(Object target, string method, object argument = null) { persistent.Add(new PersistentCall { target = target, method = method, argument = argument }); }
 		protected void InvokePersistent()
 		{
-			foreach (KeyValuePair<Object, string> p in persistent.ToArray())
+			foreach (PersistentCall p in persistent.ToArray())
 			{
-				Object target = p.Key;
-				GameObject go = target as GameObject;
-				if (go != null) { go.SendMessage(p.Value, SendMessageOptions.RequireReceiver); continue; }
-				MonoBehaviour mb = target as MonoBehaviour;
-				if (mb != null && !Engine.Call(mb, p.Value)) Engine.Error("Missing method " + p.Value + " on " + mb);
+				MonoBehaviour mb = p.target as MonoBehaviour;
+				if (mb != null && !Engine.Call(mb, p.method, p.argument, p.argument != null)) Engine.Error("Missing method " + p.method + " on " + mb);
 			}
 		}
 	}
@@ -43,7 +41,7 @@ namespace UnityEngine.Events
 		internal override UnityEventBase CloneRemapped(Func<object, object> remap)
 		{
 			UnityEvent e = (UnityEvent)Activator.CreateInstance(GetType());
-			foreach (KeyValuePair<Object, string> p in persistent) e.persistent.Add(new KeyValuePair<Object, string>((Object)remap(p.Key), p.Value));
+			foreach (PersistentCall p in persistent) e.persistent.Add(new PersistentCall { target = (Object)remap(p.target), method = p.method, argument = p.argument });
 			return e;
 		}
 	}
