@@ -170,7 +170,7 @@ public class Host
 	{
 		string s = Path(g);
 		UnityEngine.UI.Text t = g.GetComponent<UnityEngine.UI.Text>();
-		if (t != null && t.text != "") s += " \"" + t.text.Replace("\n", "\\n") + "\"";
+		if (t != null && t.enabled && t.text != "") s += " \"" + t.text.Replace("\n", "\\n") + "\"";
 		return s;
 	}
 

@@ -13,7 +13,7 @@ public static partial class Scenes
 		Engine.RegisterAsset("MyAudioMixer", new AudioMixer { name = "MyAudioMixer" });
 		Engine.RegisterScene("Preloader", 0, Preloader);
 		RegisterMenu();
-		Engine.RegisterScene("Selector", 103, () => MainCamera());
+		RegisterSelector();
 		Engine.RegisterScene("Shop", 104, () => MainCamera());
 		for (int n = 1; n <= ClassFlags.CountLevels; n++) Engine.RegisterScene("Level_" + n, n, () => MainCamera());
 		Engine.RegisterPrefab("sliderFade", SliderFade);
