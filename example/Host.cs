@@ -101,6 +101,7 @@ public class Host
 
 	public void Down(GameObject go)
 	{
+		if (!go.activeInHierarchy) { Print(go.name + " is not shown"); return; }
 		pressed = go;
 		PointAt(go);
 		Input.SetMouseButton(0, true);
@@ -116,7 +117,11 @@ public class Host
 		Camera cam = Camera.main;
 		Vector3 world = (cam != null ? cam.ScreenToWorldPoint(Input.mousePosition) : Input.mousePosition) + new Vector3(x, y, 0);
 		Input.mousePosition = cam != null ? cam.WorldToScreenPoint(world) : world;
-		if (pressed != null && pressed.GetComponent<Collider2D>() != null) pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
+		if (pressed != null && pressed.GetComponent<Collider2D>() != null)
+		{
+			pressed.SendMessage("OnMouseOver", SendMessageOptions.DontRequireReceiver);
+			pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
+		}
 		Engine.Step();
 	}
 

@@ -14,7 +14,7 @@ public static partial class Scenes
 		Engine.RegisterScene("Preloader", 0, Preloader);
 		RegisterMenu();
 		RegisterSelector();
-		Engine.RegisterScene("Shop", 104, () => MainCamera());
+		RegisterShop();
 		for (int n = 1; n <= ClassFlags.CountLevels; n++) Engine.RegisterScene("Level_" + n, n, () => MainCamera());
 		Engine.RegisterPrefab("sliderFade", SliderFade);
 		Engine.RegisterPrefab("adMobeMenu", () => Obj("adMobeMenu", null, typeof(ClassAdMobeMenu)));

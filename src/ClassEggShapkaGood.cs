@@ -10,6 +10,7 @@ public class ClassEggShapkaGood : ClassEggShapka
 
     public override void Start()
     {
+        isFixedFramee = isFixedFrame;
         base.Start();
 
         // -1 means no fixed frame and the animation plays normally.

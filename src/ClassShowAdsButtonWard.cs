@@ -25,6 +25,7 @@ public class ClassShowAdsButtonWard : ClassBaseButton {
 	private void testAdvertisement ()
 	{
 		but.gameObject.SetActive(ClassAdMobeReward.isAdAvai());
+		but.interactable = ClassAdMobeReward.IsAdsReadyToShow;
 	}
 
 	public override void OnPointerClick (PointerEventData eventData)

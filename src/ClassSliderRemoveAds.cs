@@ -137,7 +137,7 @@ public class ClassSliderRemoveAds : MonoBehaviour, IStoreListener {
 	/// </summary>
 	public static void PurchaserBuySuxsesStatic(string idProduct){
 		print ("1 ClassSliderRemoveads PurchaserBuySuxsesStatic idProduct=" + idProduct);
-		if (idProduct == "remove_ads") {
+		if (idProduct == Purchaser.remove_ads) {
 			print ("2 ClassSliderRemoveads PurchaserBuySuxsesStatic!!!");
 			PlayerPrefs.SetInt (ClassIconSliderRemoveads.NAME_REMOVEADS + ClassIconSliderRemoveads.IS_BUY, 1);
 

@@ -27,7 +27,7 @@ public class ClassSliderWardrobe : MonoBehaviour {
 	/// <summary>
 	/// With this spelling Unity never calls it as OnDestroy, so the static keeps the old instance.
 	/// </summary>
-	void OnDestory () {
+	void OnDestroy () {
 		SliderWardrobe = null;
 	}
 }

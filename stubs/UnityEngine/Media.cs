@@ -124,7 +124,8 @@ namespace UnityEngine
 		public string CurrentState = "";
 		public readonly Dictionary<string, object> Parameters = new Dictionary<string, object>();
 		public bool isInitialized { get { return true; } }
-		public void Play(string state, int layer = -1, float normalizedTime = 0f) { CurrentState = state; Engine.Record("Animator.Play " + name + " " + state + (normalizedTime != 0f ? " " + normalizedTime : "")); }
+		public float NormalizedTime;
+		public void Play(string state, int layer = -1, float normalizedTime = 0f) { CurrentState = state; NormalizedTime = normalizedTime; Engine.Record("Animator.Play " + name + " " + state + (normalizedTime != 0f ? " " + normalizedTime : "")); }
 		public void SetTrigger(string n) { Parameters[n] = true; Engine.Record("Animator.SetTrigger " + name + " " + n); }
 		public void ResetTrigger(string n) { Parameters.Remove(n); }
 		public void SetBool(string n, bool v) { Parameters[n] = v; }

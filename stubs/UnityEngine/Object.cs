@@ -25,7 +25,8 @@ namespace UnityEngine
 		public string name;
 		public HideFlags hideFlags;
 
-		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+		/// <summary>Unity's rule: destroyed objects, and components made with new (no engine object), equal null.</summary>
+		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed || o is Component && ReferenceEquals(((Component)o).owner, null); }
 		public static bool operator ==(Object a, Object b)
 		{
 			bool an = IsNull(a), bn = IsNull(b);
