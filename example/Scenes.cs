@@ -15,7 +15,7 @@ public static partial class Scenes
 		RegisterMenu();
 		RegisterSelector();
 		RegisterShop();
-		for (int n = 1; n <= ClassFlags.CountLevels; n++) Engine.RegisterScene("Level_" + n, n, () => MainCamera());
+		RegisterLevels();
 		Engine.RegisterPrefab("sliderFade", SliderFade);
 		Engine.RegisterPrefab("adMobeMenu", () => Obj("adMobeMenu", null, typeof(ClassAdMobeMenu)));
 	}

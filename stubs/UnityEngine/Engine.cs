@@ -105,6 +105,8 @@ namespace UnityEngine
 			if (type == null || type == typeof(GameObject) || type == typeof(Object)) return null;
 			Object blank = (Object)Activator.CreateInstance(type);
 			blank.name = path.Substring(path.LastIndexOf('/') + 1);
+			Sprite sprite = blank as Sprite;
+			if (sprite != null) { sprite.texture = new Texture2D(100, 100) { name = blank.name }; sprite.rect = new Rect(0, 0, 100, 100); }
 			prefabs[path] = blank;
 			return blank;
 		}

@@ -72,7 +72,7 @@ namespace UnityEngine.UI
 	public class Graphic : EventSystems.UIBehaviour
 	{
 		public Color color = Color.white;
-		public Material material;
+		public Material material = new Material { name = "Default UI Material" };
 		public bool raycastTarget = true;
 		public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
 	}
