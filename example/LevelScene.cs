@@ -36,6 +36,7 @@ public static partial class Scenes
 		MainCamera();
 		ClassLevelController controller = Obj("levelController", null, typeof(SpriteRenderer), typeof(ClassLevelController)).GetComponent<ClassLevelController>();
 		controller.soundFail = Clip("levelFail");
+		controller.isAllToAleep = true;
 		GameObject canvas = UI("CanvasFon", null, typeof(Canvas));
 		GameObject fon = UI("fon", canvas.transform, typeof(Image), typeof(ClassPicFon), typeof(ClassFonLevel), typeof(ClassFonGame));
 		fon.GetComponent<Image>().sprite = Pic("levelFon1");
@@ -108,6 +109,7 @@ public static partial class Scenes
 	static void EpidemicIcon(int n, Transform canvas)
 	{
 		Icon<ClassIconEpidemDisaster>("iconEpidem", 0);
+		if (n % 2 == 0) Icon<ClassIconEpidemDisaster>("iconEpidem2", -1);
 	}
 
 	static GameObject LevelMenu()

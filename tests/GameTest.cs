@@ -25,7 +25,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
-		Assert.Empty(Engine.Errors);
+		Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
 	}
 }
 

@@ -334,7 +334,8 @@ namespace UnityEngine
 			if (t.IsArray) return Serializable(t.GetElementType());
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
 			if (t.IsValueType) return t.Namespace == "UnityEngine" || t.IsDefined(typeof(SerializableAttribute));
-			return t.IsDefined(typeof(SerializableAttribute)) && !typeof(Delegate).IsAssignableFrom(t) || typeof(Events.UnityEventBase).IsAssignableFrom(t);
+			bool system = t.Namespace != null && t.Namespace.StartsWith("System");
+			return t.IsDefined(typeof(SerializableAttribute)) && !system && !typeof(Delegate).IsAssignableFrom(t) || typeof(Events.UnityEventBase).IsAssignableFrom(t);
 		}
 		internal static object Remap(object v, Dictionary<Object, Object> map, bool deep)
 		{
