@@ -21,7 +21,8 @@ public static partial class Scenes
 		Engine.RegisterPrefab("sliderCompleteLevel", SliderComplete);
 		Engine.RegisterPrefab("nameDisaterInGame", NameDisaster);
 		Engine.RegisterPrefab("adMobeInterlevel", () => Obj("adMobeInterlevel", null, typeof(ClassAdMobeInterlevelAds)));
-		Engine.RegisterPrefab("eggSliz", () => Obj("eggSliz", null, typeof(SpriteRenderer)));
+		Engine.RegisterPrefab("eggSliz", () => Obj("eggSliz", null, typeof(SpriteRenderer), typeof(Animator), typeof(ClassEggSliz)));
+		RegisterBreakables();
 		Engine.RegisterPrefab("areaEpidem", () =>
 		{
 			GameObject area = Obj("areaEpidem", null, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(ClassEpidemArea));
@@ -61,6 +62,7 @@ public static partial class Scenes
 		EggObj<ClassEggGood>("eggGood", new Vector3(0, -1.5f, 0));
 		GameObject plank = Obj("plank", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(ClassDestroyObjects));
 		plank.transform.position = new Vector3(0, -0.5f, 0);
+		if (n >= 5) Breakables(canvas.transform);
 		LevelContent(n, canvas.transform);
 	}
 
@@ -76,7 +78,8 @@ public static partial class Scenes
 		egg.massCircle = circles[0];
 		egg.biggestCircle = circles[1];
 		egg.tSkelet = Obj("tSkelet", go.transform, typeof(SpriteRenderer));
-		egg.eggTresch = Obj("eggTresch", go.transform, typeof(SpriteRenderer), typeof(Animator), typeof(ClassBaseAnimation));
+		egg.eggTresch = Obj("eggTresch", go.transform, typeof(SpriteRenderer), typeof(Animator), typeof(ClassEggTresch));
+		egg.oskolki = Resources.Load<GameObject>("eggOsk");
 		egg.eggSliz = Resources.Load<GameObject>("eggSliz");
 		egg.areaEpidem = Resources.Load<GameObject>("areaEpidem");
 		egg.distanceEpidem = Resources.Load<GameObject>("distanceEpidem");

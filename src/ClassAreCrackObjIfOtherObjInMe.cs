@@ -22,7 +22,7 @@ public class ClassAreCrackObjIfOtherObjInMe : ClassBaseGameObject {
 		if(other.gameObject == objectInArea){
 			// Passing null means no collision data goes with the crack request.
 			if(objectDestroy.GetComponent<ClassDestroyObjects>() != null){
-				objectDestroy.GetComponent<ClassDestroyObjects>().setCrackFromCollision(null);
+				objectDestroy.GetComponent<ClassDestroyObjects>().setCrackFromCollision(null, 0);
 			}
 
 			isLive = false;
