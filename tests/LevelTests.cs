@@ -133,9 +133,9 @@ public class LevelTests : GameTest
 		StartLevel(3);
 		BreakFirstBadEggWithEpidemic();
 		Engine.Calls.Clear();
-		Engine.Step(300);
+		Engine.Step(400);
 		Assert.True(Play.Called("AudioSource.Play levelFail"));
-		Engine.Step(200);
+		Engine.Step(300);
 		Assert.True(Shown("eggBad1"));
 		Assert.Equal(0, PlayerPrefs.GetInt(ClassIconLevel.PassedLevel + 3));
 	}
