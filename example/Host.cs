@@ -47,7 +47,7 @@ public class Host
 				case "send": Find(a[1]).SendMessage(a[2], a.Length > 3 ? a[3] : null, SendMessageOptions.RequireReceiver); Engine.Step(); break;
 				case "hit": Hit(Find(a[1]), Find(a[2]), a.Length > 3 ? F(a[3]) : 10f); break;
 				case "enter": Trigger("OnTriggerEnter2D", Find(a[1]), Find(a[2])); break;
-				case "stay": Trigger("OnTriggerStay2D", Find(a[1]), Find(a[2])); break;
+				case "stay": for (int i = a.Length > 3 ? int.Parse(a[3]) : 1; i > 0; i--) Trigger("OnTriggerStay2D", Find(a[1]), Find(a[2])); break;
 				case "exit": Trigger("OnTriggerExit2D", Find(a[1]), Find(a[2])); break;
 				case "load": SceneManagerLoad(a[1]); break;
 				case "show": Print(a.Length > 1 ? Show(Find(a[1])) : ShowAll()); break;

@@ -23,6 +23,7 @@ public static partial class Scenes
 		Engine.RegisterPrefab("adMobeInterlevel", () => Obj("adMobeInterlevel", null, typeof(ClassAdMobeInterlevelAds)));
 		Engine.RegisterPrefab("eggSliz", () => Obj("eggSliz", null, typeof(SpriteRenderer), typeof(Animator), typeof(ClassEggSliz)));
 		RegisterBreakables();
+		RegisterFire();
 		Engine.RegisterPrefab("areaEpidem", () =>
 		{
 			GameObject area = Obj("areaEpidem", null, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(ClassEpidemArea));
@@ -63,6 +64,7 @@ public static partial class Scenes
 		GameObject plank = Obj("plank", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(ClassDestroyObjects));
 		plank.transform.position = new Vector3(0, -0.5f, 0);
 		if (n >= 5) Breakables(canvas.transform);
+		if (n == 6) FireLevel(canvas.transform);
 		LevelContent(n, canvas.transform);
 	}
 

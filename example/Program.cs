@@ -7,7 +7,7 @@ public static class Program
 	{
 		Host host = new Host();
 		host.Start();
-		Console.WriteLine("Commands: frames N, click NAME, down NAME, drag X Y, up, back, send NAME METHOD [ARG], hit A B [SPEED], enter A B, stay A B, exit A B, load SCENE, show [NAME], prefs, quit");
+		Console.WriteLine("Commands: frames N, click NAME, down NAME, drag X Y, up, back, send NAME METHOD [ARG], hit A B [SPEED], enter A B, stay A B [FRAMES], exit A B, load SCENE, show [NAME], prefs, quit");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The ball of the ball-lightning disaster. It appears (BALL_CREATED), waits for the player's
 /// press, flies to the pressed point (BALL_START_GO) and blows up there or on the first thing it
-/// hits, with kForce and kRadiusBlow (BALL_DESTROYED).
+/// hits, with kForce and kRadiusBlow (BALL_DESTROYED). The press is taken on its release, so a
+/// press on the icon deselects it before the ball can go.
 /// </summary>
 public class ClassFireBall : ClassBaseGameObject {
 
@@ -24,15 +25,15 @@ public class ClassFireBall : ClassBaseGameObject {
 
 	public override void Start () {
 		base.Start ();
-		NotificationCenter.getI.addCallback (ClassLevelController.EVENT_MOUSE_DOWN, mouseDown);
+		NotificationCenter.getI.addCallback (ClassLevelController.EVENT_MOUSE_UP, mouseUp);
 		NotificationCenter.getI.postNotification (BALL_CREATED, gameObject);
 	}
 
-	private void mouseDown(object sender){
+	private void mouseUp(object sender){
 		if (isGo || isDestroyStart || isPause) {
 			return;
 		}
-		NotificationCenter.getI.removeCallback (ClassLevelController.EVENT_MOUSE_DOWN, mouseDown);
+		NotificationCenter.getI.removeCallback (ClassLevelController.EVENT_MOUSE_UP, mouseUp);
 		posAim = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		posAim.z = transform.position.z;
 		isGo = true;
@@ -85,7 +86,7 @@ public class ClassFireBall : ClassBaseGameObject {
 	}
 
 	public override void destroy(){
-		NotificationCenter.getI.removeCallback (ClassLevelController.EVENT_MOUSE_DOWN, mouseDown);
+		NotificationCenter.getI.removeCallback (ClassLevelController.EVENT_MOUSE_UP, mouseUp);
 		base.destroy ();
 	}
 }

@@ -1,0 +1,108 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class FireTests : GameTest
+{
+	void StartLevel()
+	{
+		Launch(5);
+		host.Run("load 6");
+		Engine.Step(60);
+	}
+
+	[Fact]
+	public void J33_BallLightningFliesToThePressAndItsBlastBreaksWhatIsNear()
+	{
+		StartLevel();
+		host.Click("iconBall");
+		Engine.Step(40);
+		Assert.True(Play.Shown("fireball(Clone)"));
+		Assert.True(Play.Shown("fingerFireball"));
+		Engine.Step(150);
+		Assert.True(Play.Called("Animator.Play eggGood eggAnimStrah"));
+		host.Run("down eggBad2");
+		host.Run("up");
+		Assert.False(Play.Shown("fingerFireball"));
+		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchievements.USE_FIREBALL));
+		Engine.Step(60);
+		Assert.False(Play.Shown("fireball(Clone)"));
+		Assert.False(Play.Shown("iconBall"));
+		host.Run("send blow(Clone) OnMiddleAnimation");
+		host.Run("enter boom(Clone) eggBad2");
+		Engine.Step(5);
+		Assert.False(Play.Shown("eggBad2"));
+		Assert.Equal(1, Egg.GetCountBroken());
+		host.Run("send blow(Clone) stopAnimate");
+		Assert.False(Play.Shown("blow(Clone)"));
+	}
+
+	[Fact]
+	public void J33_DeselectingBeforeThePressRemovesTheBall()
+	{
+		StartLevel();
+		host.Click("iconBall");
+		Engine.Step(40);
+		host.Click("iconBall");
+		Engine.Step(5);
+		Assert.False(Play.Shown("fireball(Clone)"));
+		Assert.True(Play.Shown("iconBall"));
+		Assert.False(Play.Shown("blow(Clone)"));
+	}
+
+	[Fact]
+	public void J35_DynamiteFuseCountsDownThenItsBlastPushesAndBreaks()
+	{
+		StartLevel();
+		host.Run("hit dynamite plank 1");
+		Text timer = Host.Find("textTimer").GetComponent<Text>();
+		Assert.Equal("3", timer.text);
+		Engine.Step(22);
+		Assert.Equal("2", timer.text);
+		Engine.Step(60);
+		Assert.True(Play.Shown("blow(Clone)"));
+		Assert.False(timer.enabled);
+		host.Run("send blow(Clone) OnMiddleAnimation");
+		Assert.False(Play.Shown("dynamite"));
+		Assert.Equal(8, Host.Find("boom(Clone)").transform.childCount);
+		host.Run("enter boom(Clone) eggBad1");
+		host.Run("enter boom(Clone) stoneOnBlow");
+		Engine.Step(5);
+		Assert.False(Play.Shown("eggBad1"));
+		Assert.True(Play.Called("Rigidbody2D.AddForce stoneOnBlow"));
+		foreach (Transform part in Host.Find("boom(Clone)").transform) part.SendMessage("stopAnimate");
+		Engine.Step(2);
+		Assert.False(Play.Shown("boom(Clone)"));
+	}
+
+	[Fact]
+	public void J35_J36_FireBlastSetsOffDynamiteAtOnceAndBurnsWoodThatSpreadsAndCrumbles()
+	{
+		StartLevel();
+		host.Run("enter flyingFire ground");
+		Assert.True(Play.Shown("fireBlow(Clone)"));
+		host.Run("stay fireBlow(Clone) dynamite");
+		Assert.True(Play.Shown("blow(Clone)"));
+		host.Run("stay fireBlow(Clone) wood1");
+		ClassWood wood1 = Host.Find("wood1").GetComponent<ClassWood>();
+		Assert.True(wood1.isFireing);
+		Assert.True(ClassWood.GetIsFireingExists());
+		Engine.Step(100);
+		Assert.True(Host.Find("wood2").GetComponent<ClassWood>().isFireing);
+		Engine.Step(300);
+		Assert.False(Play.Shown("wood1"));
+		host.Run("enter triggerWater fire");
+		Engine.Step(100);
+		Assert.False(Play.Shown("fire"));
+	}
+
+	[Fact]
+	public void J36_FireBurnsWhatStaysInIt()
+	{
+		StartLevel();
+		host.Run("stay fire wood1 99");
+		Assert.False(Host.Find("wood1").GetComponent<ClassWood>().isFireing);
+		host.Run("stay fire wood1");
+		Assert.True(Host.Find("wood1").GetComponent<ClassWood>().isFireing);
+	}
+}
