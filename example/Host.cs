@@ -62,7 +62,7 @@ public class Host
 		return true;
 	}
 
-	static void Print(string s) { Engine.Output(s); }
+	static void Print(string s) { if (Engine.Output != null) Engine.Output(s); }
 
 	/// <summary>An object by name or path: active ones first.</summary>
 	public static GameObject Find(string name)
@@ -155,6 +155,8 @@ public class Host
 	/// <summary>A collision of A and B at the given speed, reported to both.</summary>
 	public void Hit(GameObject a, GameObject b, float speed)
 	{
+		foreach (GameObject g in new[] { a, b })
+			if (g.GetComponent<Collider2D>() == null) { Print(g.name + " has no collider"); return; }
 		Vector2 dir = ((Vector2)(b.transform.position - a.transform.position)).normalized;
 		if (dir == Vector2.zero) dir = new Vector2(0, 1);
 		a.SendMessage("OnCollisionEnter2D", Collision(b, dir * speed), SendMessageOptions.DontRequireReceiver);

@@ -24,6 +24,7 @@ public static partial class Scenes
 		Engine.RegisterPrefab("eggSliz", () => Obj("eggSliz", null, typeof(SpriteRenderer), typeof(Animator), typeof(ClassEggSliz)));
 		RegisterBreakables();
 		RegisterFire();
+		RegisterWater();
 		Engine.RegisterPrefab("areaEpidem", () =>
 		{
 			GameObject area = Obj("areaEpidem", null, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(ClassEpidemArea));
@@ -65,6 +66,7 @@ public static partial class Scenes
 		plank.transform.position = new Vector3(0, -0.5f, 0);
 		if (n >= 5) Breakables(canvas.transform);
 		if (n == 6) FireLevel(canvas.transform);
+		if (n == 7) WaterLevel(canvas.transform);
 		LevelContent(n, canvas.transform);
 	}
 
@@ -82,6 +84,7 @@ public static partial class Scenes
 		egg.tSkelet = Obj("tSkelet", go.transform, typeof(SpriteRenderer));
 		egg.eggTresch = Obj("eggTresch", go.transform, typeof(SpriteRenderer), typeof(Animator), typeof(ClassEggTresch));
 		egg.oskolki = Resources.Load<GameObject>("eggOsk");
+		egg.countBeeTouch = 4;
 		egg.eggSliz = Resources.Load<GameObject>("eggSliz");
 		egg.areaEpidem = Resources.Load<GameObject>("areaEpidem");
 		egg.distanceEpidem = Resources.Load<GameObject>("distanceEpidem");
