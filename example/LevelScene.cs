@@ -25,6 +25,7 @@ public static partial class Scenes
 		RegisterBreakables();
 		RegisterFire();
 		RegisterWater();
+		RegisterGround();
 		Engine.RegisterPrefab("areaEpidem", () =>
 		{
 			GameObject area = Obj("areaEpidem", null, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(ClassEpidemArea));
@@ -50,12 +51,7 @@ public static partial class Scenes
 		banner.textLevelBlack = Label("textLevelBlack", banner.transform);
 		Label("hint", canvas.transform, "点击灾难").gameObject.AddComponent<ClassHintText>();
 
-		GameObject ground = Obj("ground", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(ClassGround));
-		ground.GetComponent<ClassGround>().boxTrigger = ground.GetComponents<BoxCollider2D>()[1];
-		ground.GetComponents<BoxCollider2D>()[1].isTrigger = true;
-		ground.tag = "ground";
-		ground.GetComponent<SpriteRenderer>().sprite = Pic("ground");
-		ground.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
+		GameObject ground = GroundObj("ground", RigidbodyType2D.Static);
 		ground.transform.position = new Vector3(0, -2.5f, 0);
 		ground.transform.localScale = new Vector3(10, 1, 1);
 
@@ -67,6 +63,7 @@ public static partial class Scenes
 		if (n >= 5) Breakables(canvas.transform);
 		if (n == 6) FireLevel(canvas.transform);
 		if (n == 7) WaterLevel(canvas.transform);
+		if (n == 8) GroundLevel(canvas.transform);
 		LevelContent(n, canvas.transform);
 	}
 
