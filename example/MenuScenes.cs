@@ -35,19 +35,25 @@ public static partial class Scenes
 	}
 
 	/// <summary>A popup: its root (mainParent) holds the dark panel and the moving part with the slider class.</summary>
-	public static T Slider<T>(string name, string okMethod = null, string moveName = "PanelMove") where T : ClassBaseMenuSlider
+	public static T Slider<T>(string name, string okMethod = null) where T : ClassBaseMenuSlider
 	{
 		GameObject root = UI(name, null, typeof(Canvas), typeof(ClassCanvasSliders));
-		GameObject panel = UI("panel", root.transform, typeof(Image));
-		GameObject move = UI(moveName, root.transform);
+		T slider = SliderParts<T>(root, root.transform);
+		Btn("butClose", slider.transform, slider, "clickClose");
+		if (okMethod != null) Btn("butOk", slider.transform, slider, okMethod);
+		return slider;
+	}
+
+	static T SliderParts<T>(GameObject root, Transform parent) where T : ClassBaseMenuSlider
+	{
+		GameObject panel = UI("panel", parent, typeof(Image));
+		GameObject move = UI("PanelMove", parent);
 		move.transform.position = new Vector3(0, 12, 0);
 		T slider = move.AddComponent<T>();
 		slider.mainParent = root;
 		slider.panel = panel;
 		slider.soundSliderStart = Clip("sliderStart");
 		slider.soundSliderOver = Clip("sliderOver");
-		Btn("butClose", move.transform, slider, "clickClose");
-		if (okMethod != null) Btn("butOk", move.transform, slider, okMethod);
 		return slider;
 	}
 
@@ -194,20 +200,14 @@ public static partial class Scenes
 	{
 		GameObject root = Obj("sliderYesNo", null, typeof(ClassSliderYesNoMain));
 		GameObject canvas = UI("Canvas", root.transform, typeof(Canvas));
-		GameObject panel = UI("panel", canvas.transform, typeof(Image));
-		GameObject move = UI("PanelMove", canvas.transform, typeof(ClassSliderYesNo));
-		move.transform.position = new Vector3(0, 12, 0);
-		ClassSliderYesNo s = move.GetComponent<ClassSliderYesNo>();
-		s.mainParent = root;
-		s.panel = panel;
-		s.soundSliderStart = Clip("sliderStart");
-		s.soundSliderOver = Clip("sliderOver");
-		s.textMain = Label("textMain", move.transform);
-		s.butOk = Btn("butOk", move.transform, s, "clickOk").GetComponent<Button>();
-		s.butClose = Btn("butClose", move.transform, s, "clickClose").GetComponent<Button>();
-		s.picNoBreakGood = UI("picNoBreakGood", move.transform, typeof(Image));
+		ClassSliderYesNo s = SliderParts<ClassSliderYesNo>(root, canvas.transform);
+		Transform move = s.transform;
+		s.textMain = Label("textMain", move);
+		s.butOk = Btn("butOk", move, s, "clickOk").GetComponent<Button>();
+		s.butClose = Btn("butClose", move, s, "clickClose").GetComponent<Button>();
+		s.picNoBreakGood = UI("picNoBreakGood", move, typeof(Image));
 		s.picNoBreakGood.SetActive(false);
-		s.picSkip = UI("picSkip", move.transform, typeof(Image));
+		s.picSkip = UI("picSkip", move, typeof(Image));
 		s.picSkip.SetActive(false);
 		return root;
 	}

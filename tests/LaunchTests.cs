@@ -40,3 +40,23 @@ public class LaunchTests : GameTest
 		finally { ClassFlags.IsKids = false; ClassFlags.IsEasyLevels = false; }
 	}
 }
+
+public class EventHubTests : GameTest
+{
+	readonly System.Collections.Generic.List<string> heard = new System.Collections.Generic.List<string>();
+	void First(Object sender) { heard.Add("first"); NotificationCenter.getI.removeCallback("E", new NotificationCenter.callback(Second)); }
+	void Second(Object sender) { heard.Add("second"); }
+
+	[Fact]
+	public void CallbacksRunInOrderAndOneRemovedDuringDispatchIsSkipped()
+	{
+		NotificationCenter.getI.removeCallback("E", Second);
+		NotificationCenter.getI.addCallback("E", First);
+		NotificationCenter.getI.addCallback("E", Second);
+		NotificationCenter.getI.postNotification("E", null);
+		Assert.Equal(new[] { "first" }, heard);
+		NotificationCenter.getI.removeCallback("E", new NotificationCenter.callback(First));
+		NotificationCenter.getI.postNotification("E", null);
+		Assert.Single(heard);
+	}
+}
