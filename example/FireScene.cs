@@ -33,8 +33,6 @@ public static partial class Scenes
 			blow.GetComponent<CircleCollider2D>().isTrigger = true;
 			return blow;
 		});
-		Engine.RegisterPrefab("iskra", () => Obj("iskra", null, typeof(SpriteRenderer), typeof(Animator), typeof(ClassIskra)));
-		Engine.RegisterPrefab("traceFireBall", () => Obj("traceFireBall", null, typeof(SpriteRenderer), typeof(Animator), typeof(ClassTraceFireBall)));
 	}
 
 	static ParticleSystem Particles(string name, Transform parent)
@@ -93,5 +91,7 @@ public static partial class Scenes
 		meteor.particleBlack = Particles("particleBlack", meteor.transform);
 		meteor.sr = meteor.GetComponent<SpriteRenderer>();
 		meteor.isTestOutScreen = false;
+		Obj("iskra", meteor.transform, typeof(SpriteRenderer), typeof(Animator), typeof(ClassIskra));
+		Obj("traceFireBall", null, typeof(SpriteRenderer), typeof(Animator), typeof(ClassTraceFireBall)).transform.position = new Vector3(-2, 2, 0);
 	}
 }

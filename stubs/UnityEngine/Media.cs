@@ -8,18 +8,12 @@ namespace UnityEngine
 {
 	public class Texture : Object { public int width = 256, height = 256; }
 	public class Texture2D : Texture { public Texture2D() { } public Texture2D(int w, int h) { width = w; height = h; } }
-	public class Shader : Object { public static Shader Find(string n) { return new Shader { name = n }; } }
 
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Shader shader;
-		public Texture mainTexture;
 		public Material() { }
-		public Material(Material source) { name = source.name; color = source.color; shader = source.shader; mainTexture = source.mainTexture; }
-		public Material(Shader s) { shader = s; }
-		public void SetColor(string prop, Color c) { color = c; }
-		public Color GetColor(string prop) { return color; }
+		public Material(Material source) { name = source.name; color = source.color; }
 	}
 
 	public class Sprite : Object
@@ -47,20 +41,16 @@ namespace UnityEngine
 			get { if (instance == null) instance = new Material(sharedMaterial); return instance; }
 			set { instance = value; sharedMaterial = value; }
 		}
-		public Material[] materials { get { return new[] { material }; } }
 		public Bounds bounds { get { return new Bounds(transform.position, Vector3.Scale(Extent(), transform.lossyScale)); } }
 		internal virtual Vector3 Extent() { return Vector3.one; }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX, flipY;
 		internal override Vector3 Extent() { return sprite != null && sprite.rect.width > 0 ? sprite.bounds.size : Vector3.one; }
 	}
-	public class MeshRenderer : Renderer { }
 
 	public class LineRenderer : Renderer
 	{
@@ -75,24 +65,14 @@ namespace UnityEngine
 		public void SetWidth(float a, float b) { startWidth = a; endWidth = b; }
 		public void SetColors(Color a, Color b) { startColor = a; endColor = b; }
 	}
-	public class TrailRenderer : Renderer { public float time; public void Clear() { } }
 
 	public sealed class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
-		public bool isStopped { get { return !isPlaying; } }
-		public bool loop = true;
-		public float startLifetime = 1f, startSpeed = 1f, startSize = 1f, duration = 1f;
-		public Color startColor = Color.white;
 		readonly EmissionModule emissionModule = new EmissionModule();
-		readonly MainModule mainModule = new MainModule();
 		public EmissionModule emission { get { return emissionModule; } }
-		public MainModule main { get { return mainModule; } }
 		public void Play(bool withChildren = true) { isPlaying = true; Engine.Record("ParticleSystem.Play " + name); }
 		public void Stop(bool withChildren = true) { isPlaying = false; }
-		public void Pause(bool withChildren = true) { isPlaying = false; }
-		public void Clear(bool withChildren = true) { }
-		public void Emit(int count) { Engine.Record("ParticleSystem.Emit " + name + " " + count); }
 
 		public struct MinMaxCurve
 		{
@@ -106,41 +86,17 @@ namespace UnityEngine
 			public MinMaxCurve rateOverTime = 10f;
 			public MinMaxCurve rate { get { return rateOverTime; } set { rateOverTime = value; } }
 		}
-		public class MainModule
-		{
-			public MinMaxCurve startLifetime = 1f, startSpeed = 1f, startSize = 1f;
-			public bool loop = true;
-			public float duration = 1f;
-		}
 	}
 
 	public class AnimationClip : Object { public float length = 1f; public float frameRate = 60f; }
 	public class RuntimeAnimatorController : Object { public AnimationClip[] animationClips = new AnimationClip[0]; }
-	public enum AnimatorCullingMode { AlwaysAnimate = 0 }
 	public sealed class Animator : Behaviour
 	{
 		public float speed = 1f;
 		public RuntimeAnimatorController runtimeAnimatorController = new RuntimeAnimatorController();
 		public string CurrentState = "";
-		public readonly Dictionary<string, object> Parameters = new Dictionary<string, object>();
-		public bool isInitialized { get { return true; } }
 		public float NormalizedTime;
 		public void Play(string state, int layer = -1, float normalizedTime = 0f) { CurrentState = state; NormalizedTime = normalizedTime; Engine.Record("Animator.Play " + name + " " + state + (normalizedTime != 0f ? " " + normalizedTime : "")); }
-		public void SetTrigger(string n) { Parameters[n] = true; Engine.Record("Animator.SetTrigger " + name + " " + n); }
-		public void ResetTrigger(string n) { Parameters.Remove(n); }
-		public void SetBool(string n, bool v) { Parameters[n] = v; }
-		public bool GetBool(string n) { object v; return Parameters.TryGetValue(n, out v) && (bool)v; }
-		public void SetInteger(string n, int v) { Parameters[n] = v; }
-		public int GetInteger(string n) { object v; return Parameters.TryGetValue(n, out v) ? (int)v : 0; }
-		public void SetFloat(string n, float v) { Parameters[n] = v; }
-		public float GetFloat(string n) { object v; return Parameters.TryGetValue(n, out v) ? (float)v : 0f; }
-	}
-	public sealed class Animation : Behaviour
-	{
-		public bool isPlaying { get; private set; }
-		public bool Play() { isPlaying = true; Engine.Record("Animation.Play " + name); return true; }
-		public bool Play(string clip) { isPlaying = true; Engine.Record("Animation.Play " + name + " " + clip); return true; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public sealed class AudioClip : Object { public float length = 1f; }
@@ -148,12 +104,11 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f, time;
-		public bool loop, mute, playOnAwake = true;
+		public float volume = 1f;
+		public bool loop;
 		public Audio.AudioMixerGroup outputAudioMixerGroup;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; Engine.Record("AudioSource.Play " + (clip != null ? clip.name : "null") + (mute ? " (muted)" : "")); }
-		public void PlayOneShot(AudioClip c, float v = 1f) { Engine.Record("AudioSource.PlayOneShot " + (c != null ? c.name : "null")); }
+		public void Play() { isPlaying = true; Engine.Record("AudioSource.Play " + (clip != null ? clip.name : "null") + ""); }
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; Engine.Record("AudioSource.Pause " + (clip != null ? clip.name : "null")); }
 		public void UnPause() { isPlaying = true; Engine.Record("AudioSource.UnPause " + (clip != null ? clip.name : "null")); }
@@ -174,6 +129,5 @@ namespace UnityEngine.Audio
 			return new[] { g };
 		}
 		public bool SetFloat(string n, float v) { floats[n] = v; Engine.Record("AudioMixer.SetFloat " + n + " " + v); return true; }
-		public bool GetFloat(string n, out float v) { return floats.TryGetValue(n, out v); }
 	}
 }

@@ -16,11 +16,7 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static readonly List<Action> queued = new List<Action>();
 		public static bool GetMouseButton(int b) { return held[b]; }
-		public static bool GetMouseButtonDown(int b) { return down[b]; }
-		public static bool GetMouseButtonUp(int b) { return up[b]; }
 		public static bool GetKeyDown(KeyCode k) { return keysDown.Contains(k); }
-		public static bool GetKey(KeyCode k) { return keysDown.Contains(k); }
-		public static int touchCount { get { return held[0] ? 1 : 0; } }
 
 		/// <summary>Host: the key counts as pressed during the next frame.</summary>
 		public static void PressKey(KeyCode k) { queued.Add(() => keysDown.Add(k)); }
@@ -38,15 +34,11 @@ namespace UnityEngine
 	{
 		public static int width = 1280;
 		public static int height = 720;
-		public static float dpi = 320;
 	}
 
 	public sealed class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
-		public Color backgroundColor;
 		public static Camera main
 		{
 			get
@@ -79,10 +71,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 		/// <summary>Host: every saved key and value.</summary>
 		public static IDictionary<string, object> All { get { return new SortedDictionary<string, object>(values); } }
 	}
@@ -90,32 +79,21 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform = RuntimePlatform.Android;
-		public static string version = "1.0";
-		public static bool isEditor = false;
-		public static string persistentDataPath = "/tmp";
-		public static int targetFrameRate = -1;
 		public static readonly List<string> OpenedUrls = new List<string>();
-		public static bool QuitCalled;
 		public static void OpenURL(string url) { OpenedUrls.Add(url); Engine.Record("Application.OpenURL " + url); }
-		public static void Quit() { QuitCalled = true; Engine.Record("Application.Quit"); }
-		static Application() { Engine.ResetHooks.Add(() => { OpenedUrls.Clear(); QuitCalled = false; }); }
+		public static void Quit() { Engine.Record("Application.Quit"); }
+		static Application() { Engine.ResetHooks.Add(() => OpenedUrls.Clear()); }
 	}
 
 	public static class SystemInfo
 	{
 		public static int maxTextureSize = 4096;
-		public static int systemMemorySize = 4096;
-		public static string deviceModel = "stand-in";
-		public static string deviceUniqueIdentifier = "stand-in-device";
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Record(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Engine.Error(message == null ? "Null" : message.ToString()); }
-		public static void LogException(Exception e) { Engine.Exception(e, null); }
 	}
 
 	public static class Resources

@@ -31,8 +31,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction a) { listeners.Add(a); }
-		public void RemoveListener(UnityAction a) { listeners.Remove(a); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke()
 		{
 			InvokePersistent();
@@ -53,9 +51,7 @@ namespace UnityEngine
 	{
 		public int sortingOrder;
 		public Camera worldCamera;
-		public RenderMode renderMode;
 	}
-	public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
 
 	public sealed class CanvasRenderer : Component
 	{
@@ -64,7 +60,6 @@ namespace UnityEngine
 		public float GetAlpha() { return alpha; }
 	}
 
-	public sealed class Font : Object { }
 }
 
 namespace UnityEngine.UI
@@ -73,37 +68,27 @@ namespace UnityEngine.UI
 	{
 		public Color color = Color.white;
 		public Material material = new Material { name = "Default UI Material" };
-		public bool raycastTarget = true;
 		public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
 	}
-	public class MaskableGraphic : Graphic { }
-
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		public string text = "";
 		public int fontSize = 14;
-		public Font font;
-		public TextAnchor alignment;
 		/// <summary>Half an em a character: the width the text would take on one line.</summary>
 		public float preferredWidth { get { return text.Length * fontSize * 0.5f; } }
 	}
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		public Sprite sprite;
 		public Sprite overrideSprite;
-		public float fillAmount = 1f;
-		public bool preserveAspect;
-		public void SetNativeSize() { }
 		public Texture mainTexture { get { return sprite == null ? new Texture2D { name = "UnityWhite" } : sprite.texture ?? new Texture2D { name = sprite.name }; } }
 	}
 
 	public class Selectable : EventSystems.UIBehaviour
 	{
 		public bool interactable = true;
-		public Graphic targetGraphic;
-		public Image image { get { return targetGraphic as Image ?? GetComponent<Image>(); } }
+		public Image image { get { return GetComponent<Image>(); } }
 	}
 
 	public class Button : Selectable, EventSystems.IPointerClickHandler
@@ -116,8 +101,6 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Shadow : EventSystems.UIBehaviour { public Color effectColor = Color.black; public Vector2 effectDistance = new Vector2(1, -1); }
-	public class Outline : Shadow { }
 }
 
 namespace UnityEngine.EventSystems
@@ -125,28 +108,15 @@ namespace UnityEngine.EventSystems
 	public class UIBehaviour : MonoBehaviour { public virtual bool IsActive() { return isActiveAndEnabled; } }
 
 	public class BaseEventData { public GameObject selectedObject; }
-	public enum InputButton { Left = 0, Right = 1, Middle = 2 }
 	public class PointerEventData : BaseEventData
 	{
-		public Vector2 position, delta, pressPosition;
-		public GameObject pointerPress, pointerEnter, pointerDrag;
-		public InputButton button;
-		public int clickCount = 1, pointerId;
-		public bool dragging;
-		public PointerEventData() { }
-		public PointerEventData(EventSystem es) { }
+		public Vector2 position;
+		public GameObject pointerPress;
 	}
-	public class EventSystem : UIBehaviour { public static EventSystem current; }
 
 	public interface IEventSystemHandler { }
 	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
 	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
 	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 	public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
-	public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
-	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
-	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
-	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
 }
