@@ -18,10 +18,7 @@ namespace UnityEngine
 		static string Args(object[] args) { return args == null ? "" : string.Join(", ", Array.ConvertAll(args, a => a == null ? "null" : a.ToString())); }
 		public void Call(string method, params object[] args) { Engine.Record("Android " + className + "." + method + "(" + Args(args) + ")"); }
 		public T Call<T>(string method, params object[] args) { Call(method, args); return Answer<T>(method); }
-		public void CallStatic(string method, params object[] args) { Call(method, args); }
-		public T CallStatic<T>(string method, params object[] args) { Call(method, args); return Answer<T>(method); }
 		public T GetStatic<T>(string field) { return Answer<T>(field); }
-		public T Get<T>(string field) { return Answer<T>(field); }
 		T Answer<T>(string what)
 		{
 			if (typeof(T) == typeof(string)) return (T)(object)what;
@@ -186,24 +183,11 @@ namespace UnityEngine.Purchasing
 namespace GoogleMobileAds.Api
 {
 	public static class MobileAds { public static void Initialize(string appId) { Engine.Record("MobileAds.Initialize " + appId); } }
-	public class AdRequest
-	{
-		public class Builder { public Builder AddTestDevice(string d) { return this; } public AdRequest Build() { return new AdRequest(); } }
-	}
 	/// <summary>No ad network here: ads never load.</summary>
 	public class InterstitialAd
 	{
 		public InterstitialAd(string id) { Engine.Record("InterstitialAd " + id); }
-		public void LoadAd(AdRequest r) { Engine.Record("InterstitialAd.LoadAd"); }
 		public bool IsLoaded() { return false; }
-		public void Show() { Engine.Record("InterstitialAd.Show"); }
-		public void Destroy() { }
 	}
-	public class RewardBasedVideoAd
-	{
-		public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
-		public void LoadAd(AdRequest r, string id) { Engine.Record("RewardBasedVideoAd.LoadAd " + id); }
-		public bool IsLoaded() { return false; }
-		public void Show() { Engine.Record("RewardBasedVideoAd.Show"); }
-	}
+	public class RewardBasedVideoAd { }
 }

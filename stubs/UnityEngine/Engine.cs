@@ -35,10 +35,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float time { get; internal set; }
 		public static float unscaledTime { get; internal set; }
-		public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static float timeSinceLevelLoad { get { return time - Engine.LevelLoadTime; } }
-		public static float fixedTime { get; internal set; }
 		public static int frameCount { get; internal set; }
 	}
 
@@ -50,7 +46,6 @@ namespace UnityEngine
 		public static readonly List<string> Errors = new List<string>();
 		public static Action<string> Output = Console.WriteLine;
 		internal static bool BuildingPrefab;
-		internal static float LevelLoadTime;
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly Dictionary<string, KeyValuePair<int, Action>> scenes = new Dictionary<string, KeyValuePair<int, Action>>();
@@ -74,8 +69,8 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray()) if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			objects.Clear(); scenes.Clear(); prefabs.Clear(); folders.Clear(); coroutines.Clear(); invokes.Clear(); toDestroy.Clear();
 			Calls.Clear(); Errors.Clear(); deferred = null; pendingScene = null; pendingIndex = -1; fixedAccum = 0;
-			sceneName = ""; sceneIndex = -1; LevelLoadTime = 0;
-			Time.timeScale = 1f; Time.time = 0; Time.unscaledTime = 0; Time.fixedTime = 0; Time.deltaTime = 0; Time.frameCount = 0;
+			sceneName = ""; sceneIndex = -1;
+			Time.timeScale = 1f; Time.time = 0; Time.unscaledTime = 0; Time.deltaTime = 0; Time.frameCount = 0;
 			PlayerPrefs.DeleteAll(); Input.Reset(); Random.InitState(1);
 			foreach (Action a in ResetHooks) a();
 		}
@@ -122,8 +117,6 @@ namespace UnityEngine
 			RequestLoad(name, -1);
 			DoPendingLoad();
 		}
-		public static string[] SceneNames { get { return scenes.Keys.ToArray(); } }
-		internal static int BuildIndexOf(string name) { return scenes.ContainsKey(name) ? scenes[name].Key : -1; }
 
 		static void DoPendingLoad()
 		{
@@ -134,7 +127,6 @@ namespace UnityEngine
 				if (!go.destroyed && go.transform.parent == null && !go.dontDestroy) DestroyNow(go);
 			sceneName = name;
 			sceneIndex = scenes[name].Key;
-			LevelLoadTime = Time.time;
 			Build(scenes[name].Value);
 		}
 
@@ -401,16 +393,12 @@ namespace UnityEngine
 		{
 			Error(e.GetType().Name + ": " + e.Message + " (" + context + ")\n" + e.StackTrace);
 		}
-		internal static void SendMessage(GameObject go, string method, object value, SendMessageOptions options, bool broadcast)
+		internal static void SendMessage(GameObject go, string method, object value, SendMessageOptions options)
 		{
 			if (!go.activeInHierarchy) return;
 			bool found = false;
-			foreach (GameObject g in broadcast ? Hierarchy(go).ToList() : new List<GameObject> { go })
-			{
-				if (!g.activeInHierarchy) continue;
-				foreach (Component c in g.components.ToArray())
-					if (c is MonoBehaviour && !c.destroyed) found |= Call((MonoBehaviour)c, method, value, value != null);
-			}
+			foreach (Component c in go.components.ToArray())
+				if (c is MonoBehaviour && !c.destroyed) found |= Call((MonoBehaviour)c, method, value, value != null);
 			if (!found && options == SendMessageOptions.RequireReceiver) Error("SendMessage " + method + " has no receiver!");
 		}
 
@@ -472,8 +460,6 @@ namespace UnityEngine
 		{
 			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
 		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method) { invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour owner, string method) { return invokes.Any(i => i.owner == owner && (method == null || i.method == method)); }
 
 		// ---- the loop ------------------------------------------------------------------------
 		static IEnumerable<MonoBehaviour> Running()
@@ -514,7 +500,6 @@ namespace UnityEngine
 			while (fixedAccum >= Time.fixedDeltaTime - 1e-5f)
 			{
 				fixedAccum -= Time.fixedDeltaTime;
-				Time.fixedTime += Time.fixedDeltaTime;
 				CallAll("FixedUpdate", true);
 				RunCoroutines(c => c.waiting is WaitForFixedUpdate);
 			}

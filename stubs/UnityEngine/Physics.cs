@@ -39,7 +39,6 @@ namespace UnityEngine
 		public float density = 1f;
 		public Vector2 offset;
 		public PhysicsMaterial2D sharedMaterial;
-		public Rigidbody2D attachedRigidbody { get { return GetComponentInParent<Rigidbody2D>(); } }
 		public Bounds bounds { get { return new Bounds(transform.position + (Vector3)offset, Size()); } }
 		internal virtual Vector3 Size() { return transform.lossyScale; }
 	}
