@@ -3,13 +3,6 @@ using Xunit;
 
 public class BreakableTests : GameTest
 {
-	void StartLevel(int n)
-	{
-		Launch(5);
-		host.Run("load " + n);
-		Engine.Step(60);
-	}
-
 	static Sprite SpriteOf(string name) { return Host.Find(name).GetComponent<SpriteRenderer>().sprite; }
 
 	[Fact]

@@ -4,17 +4,10 @@ using Xunit;
 
 public class FireTests : GameTest
 {
-	void StartLevel()
-	{
-		Launch(5);
-		host.Run("load 6");
-		Engine.Step(60);
-	}
-
 	[Fact]
 	public void J33_BallLightningFliesToThePressAndItsBlastBreaksWhatIsNear()
 	{
-		StartLevel();
+		StartLevel(6);
 		host.Click("iconBall");
 		Engine.Step(40);
 		Assert.True(Play.Shown("fireball(Clone)"));
@@ -40,7 +33,7 @@ public class FireTests : GameTest
 	[Fact]
 	public void J33_DeselectingBeforeThePressRemovesTheBall()
 	{
-		StartLevel();
+		StartLevel(6);
 		host.Click("iconBall");
 		Engine.Step(40);
 		host.Click("iconBall");
@@ -53,7 +46,7 @@ public class FireTests : GameTest
 	[Fact]
 	public void J35_DynamiteFuseCountsDownThenItsBlastPushesAndBreaks()
 	{
-		StartLevel();
+		StartLevel(6);
 		host.Run("hit dynamite plank 1");
 		Text timer = Host.Find("textTimer").GetComponent<Text>();
 		Assert.Equal("3", timer.text);
@@ -78,7 +71,7 @@ public class FireTests : GameTest
 	[Fact]
 	public void J35_J36_FireBlastSetsOffDynamiteAtOnceAndBurnsWoodThatSpreadsAndCrumbles()
 	{
-		StartLevel();
+		StartLevel(6);
 		host.Run("enter flyingFire ground");
 		Assert.True(Play.Shown("fireBlow(Clone)"));
 		host.Run("stay fireBlow(Clone) dynamite");
@@ -99,7 +92,7 @@ public class FireTests : GameTest
 	[Fact]
 	public void J36_FireBurnsWhatStaysInIt()
 	{
-		StartLevel();
+		StartLevel(6);
 		host.Run("stay fire wood1 99");
 		Assert.False(Host.Find("wood1").GetComponent<ClassWood>().isFireing);
 		host.Run("stay fire wood1");

@@ -23,6 +23,14 @@ public abstract class GameTest : IDisposable
 		Engine.Step(frames);
 	}
 
+	/// <summary>Launches the game and loads level n, as the selector would.</summary>
+	protected void StartLevel(int n)
+	{
+		Launch(5);
+		host.Run("load " + n);
+		Engine.Step(60);
+	}
+
 	protected static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
 
 	public void Dispose()

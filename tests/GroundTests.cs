@@ -3,19 +3,12 @@ using Xunit;
 
 public class GroundTests : GameTest
 {
-	void StartLevel()
-	{
-		Launch(5);
-		host.Run("load 8");
-		Engine.Step(60);
-	}
-
 	static Vector3 At(string name) { return Host.Find(name).transform.position; }
 
 	[Fact]
 	public void J26_TectonicShiftGhostFollowsTheDragAndTheGroundSlidesThere()
 	{
-		StartLevel();
+		StartLevel(8);
 		host.Click("iconTectonic");
 		Engine.Step(5);
 		host.Run("down groundShift");
@@ -42,7 +35,7 @@ public class GroundTests : GameTest
 	[Fact]
 	public void J26_TheFingerShowsTheDragWithoutMovingTheGround()
 	{
-		StartLevel();
+		StartLevel(8);
 		host.Click("iconTectonic");
 		Engine.Step(5);
 		Assert.True(Play.Shown("fingerMoveGround"));
@@ -60,7 +53,7 @@ public class GroundTests : GameTest
 	[Fact]
 	public void J27_TectonicLiftMovesTheGroundUp()
 	{
-		StartLevel();
+		StartLevel(8);
 		host.Click("iconTectonicUp");
 		Engine.Step(5);
 		host.Run("down groundShift");
@@ -76,7 +69,7 @@ public class GroundTests : GameTest
 	[Fact]
 	public void J28_LandslideKnifeFollowsTheGroundAndTheReleaseSplitsIt()
 	{
-		StartLevel();
+		StartLevel(8);
 		host.Click("iconLand");
 		Engine.Step(5);
 		host.Run("down ground");
@@ -92,7 +85,7 @@ public class GroundTests : GameTest
 	[Fact]
 	public void J29_EarthquakeShakesThePressedGroundUntilItIsOver()
 	{
-		StartLevel();
+		StartLevel(8);
 		host.Click("iconSeisma");
 		Engine.Step(5);
 		host.Run("down groundShift");

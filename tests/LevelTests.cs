@@ -5,14 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-	void StartLevel(int n)
-	{
-		Launch(5);
-		host.Run("load " + n);
-		Engine.Step(60);
-	}
-
-	static bool Shown(string name) { return Play.Shown(name); }
 	static string TextOf(string name) { return Host.Find(name).GetComponent<Text>().text; }
 	static int BuildIndex { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex; } }
 
@@ -71,12 +63,12 @@ public class LevelTests : GameTest
 		host.Click("eggBad1");
 		Assert.False(Host.Find("eggBad2").GetComponent<Rigidbody2D>().IsSleeping());
 		Assert.NotNull(Host.Find("areaEpidem(Clone)"));
-		Assert.False(Shown("iconEpidem"));
+		Assert.False(Play.Shown("iconEpidem"));
 		Engine.Step(100);
 		Assert.True(int.Parse(TextOf("textScores")) < 1000);
 		host.Run("stay areaEpidem(Clone) eggBad2");
 		Engine.Step(200);
-		Assert.False(Shown("eggBad1"));
+		Assert.False(Play.Shown("eggBad1"));
 		Assert.Equal(1, Egg.GetCountBroken());
 		Assert.True(Host.Find("eggBad2").GetComponent<Egg>().isInEpidemArea);
 		Engine.Step(300);
@@ -123,7 +115,7 @@ public class LevelTests : GameTest
 		host.Click("sliderYesNo(Clone)/Canvas/PanelMove/butOk");
 		Engine.Step(90);
 		Assert.Equal(3, BuildIndex);
-		Assert.True(Shown("eggGood"));
+		Assert.True(Play.Shown("eggGood"));
 		Assert.Equal(resets + 1, ClassLevelController.CountReset);
 	}
 
@@ -136,7 +128,7 @@ public class LevelTests : GameTest
 		Engine.Step(400);
 		Assert.True(Play.Called("AudioSource.Play levelFail"));
 		Engine.Step(300);
-		Assert.True(Shown("eggBad1"));
+		Assert.True(Play.Shown("eggBad1"));
 		Assert.Equal(0, PlayerPrefs.GetInt(ClassIconLevel.PassedLevel + 3));
 	}
 
@@ -180,7 +172,7 @@ public class LevelTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt(ClassIconLevel.NoSkipLevel + 3));
 		Assert.Equal(0, ClassScores.GetScores(3));
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchievements.SKIP_LEVEL));
-		Assert.True(Shown("sliderCompleteLevel(Clone)"));
+		Assert.True(Play.Shown("sliderCompleteLevel(Clone)"));
 		host.Click("butNext");
 		Engine.Step(60);
 		Assert.Equal("Selector", Scene);
@@ -214,10 +206,10 @@ public class LevelTests : GameTest
 		StartLevel(3);
 		host.Run("back");
 		Engine.Step(60);
-		Assert.True(Shown("sliderPause(Clone)"));
+		Assert.True(Play.Shown("sliderPause(Clone)"));
 		host.Run("back");
 		Engine.Step(60);
-		Assert.False(Shown("sliderPause(Clone)"));
+		Assert.False(Play.Shown("sliderPause(Clone)"));
 		Assert.Equal(1f, Time.timeScale);
 		WinLevel();
 		int resets = ClassLevelController.CountReset;

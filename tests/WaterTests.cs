@@ -4,17 +4,10 @@ using Xunit;
 
 public class WaterTests : GameTest
 {
-	void StartLevel()
-	{
-		Launch(5);
-		host.Run("load 7");
-		Engine.Step(60);
-	}
-
 	[Fact]
 	public void J30_FloodRisesDrownsEggsPutsOutFireAndFalls()
 	{
-		StartLevel();
+		StartLevel(7);
 		host.Run("enter areaDestroyMaslo rock");
 		host.Run("stay fire(Clone) woodWater 100");
 		Assert.True(Host.Find("woodWater").GetComponent<ClassWood>().isFireing);
@@ -41,7 +34,7 @@ public class WaterTests : GameTest
 	[Fact]
 	public void J31_HailFallsWithThunderCountsDownAndBreaksHitEggs()
 	{
-		StartLevel();
+		StartLevel(7);
 		host.Click("iconHail");
 		Assert.True(Play.Shown("objOblGradd(Clone)"));
 		Assert.Equal("10", Host.Find("iconHailTimerW").GetComponent<Text>().text);
@@ -66,7 +59,7 @@ public class WaterTests : GameTest
 	[Fact]
 	public void J32_BeesAttackTheTappedEggThenTheNearestAndTheSwarmEnds()
 	{
-		StartLevel();
+		StartLevel(7);
 		host.Run("enter areaDestroyMaslo rock");
 		host.Click("iconBee");
 		Engine.Step(60);
