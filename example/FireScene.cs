@@ -40,6 +40,31 @@ public static partial class Scenes
 		return Obj(name, parent, typeof(ParticleSystem)).GetComponent<ParticleSystem>();
 	}
 
+	/// <summary>Wood with its fire trigger, flames and smoke; it touches no other wood.</summary>
+	static ClassWood Wood(string name, Vector3 pos)
+	{
+		ClassWood wood = Piece(name, pos, typeof(BoxCollider2D), typeof(ClassWood)).GetComponent<ClassWood>();
+		wood.fireCollider = wood.GetComponents<BoxCollider2D>()[1];
+		wood.fireCollider.isTrigger = true;
+		wood.particle = Particles("particleFire", wood.transform);
+		wood.particleBlack = Particles("particleSmoke", wood.transform);
+		wood.arrWoodsTochedDefould = new ClassWood[0];
+		wood.soundBreak = Clip("woodBreak");
+		wood.baseImpactToCrack = 20;
+		wood.baseImpactToDestroy = 40;
+		return wood;
+	}
+
+	/// <summary>Dynamite with its fuse text and blast.</summary>
+	static ClassDymanit Dynamite(string name, Vector3 pos, Text timer)
+	{
+		ClassDymanit dynamite = Piece(name, pos, typeof(ClassDymanit)).GetComponent<ClassDymanit>();
+		dynamite.textTimer = timer;
+		dynamite.blow = Resources.Load<GameObject>("blow");
+		dynamite.soundFitil = Clip("fitil");
+		return dynamite;
+	}
+
 	static void FireLevel(Transform canvas)
 	{
 		ClassIconBallDisaster ball = Icon<ClassIconBallDisaster>("iconBall", -2);
@@ -50,11 +75,7 @@ public static partial class Scenes
 		finger.arrPointsMove = new[] { new Vector2(1, 0), new Vector2(1, -1) };
 		finger.transform.position = new Vector3(0, 1, 0);
 
-		ClassDymanit dynamite = Piece("dynamite", new Vector3(-1, -1.5f, 0), typeof(ClassDymanit)).GetComponent<ClassDymanit>();
-		dynamite.textTimer = Label("textTimer", canvas);
-		dynamite.blow = Resources.Load<GameObject>("blow");
-		dynamite.soundFitil = Clip("fitil");
-		dynamite.kRadiusBlow = 1.5f;
+		Dynamite("dynamite", new Vector3(-1, -1.5f, 0), Label("textTimer", canvas)).kRadiusBlow = 1.5f;
 		Obj("tutorealDynamit", null, typeof(SpriteRenderer), typeof(ClassTutorealDynamit));
 		Obj("tutorealDynamit2", null, typeof(SpriteRenderer), typeof(Animator), typeof(ClassTutorealDynamit2));
 		Piece("stoneOnBlow", new Vector3(-1.5f, -1.5f, 0), typeof(ClassStoneOnBlow));
@@ -62,20 +83,11 @@ public static partial class Scenes
 		ClassWood[] woods = new ClassWood[2];
 		for (int i = 0; i < 2; i++)
 		{
-			ClassWood wood = Piece("wood" + (i + 1), new Vector3(1 + i, -1, 0), typeof(BoxCollider2D), typeof(ClassWood)).GetComponent<ClassWood>();
-			wood.tag = "wood";
-			wood.fireCollider = wood.GetComponents<BoxCollider2D>()[1];
-			wood.fireCollider.isTrigger = true;
-			wood.particle = Particles("particleFire", wood.transform);
-			wood.particleBlack = Particles("particleSmoke", wood.transform);
-			wood.baseImpactToCrack = 20;
-			wood.baseImpactToDestroy = 40;
-			wood.timeFireingIfBlack = 20;
-			wood.soundBreak = Clip("woodBreak");
-			woods[i] = wood;
+			woods[i] = Wood("wood" + (i + 1), new Vector3(1 + i, -1, 0));
+			woods[i].tag = "wood";
+			woods[i].timeFireingIfBlack = 20;
 		}
 		woods[0].arrWoodsTochedDefould = new[] { woods[1] };
-		woods[1].arrWoodsTochedDefould = new ClassWood[0];
 		ClassFire fire = Obj("fire", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(ClassFire)).GetComponent<ClassFire>();
 		fire.soundFire = Clip("fire");
 		fire.GetComponent<BoxCollider2D>().isTrigger = true;

@@ -43,8 +43,6 @@ public static partial class Scenes
 		return t;
 	}
 
-	public static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
-
 	public static Camera MainCamera()
 	{
 		Camera cam = Obj("Main Camera", null, typeof(Camera)).GetComponent<Camera>();

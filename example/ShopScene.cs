@@ -33,7 +33,7 @@ public static partial class Scenes
 	{
 		MainCamera();
 		GameObject canvas = UI("Canvas", null, typeof(Canvas), typeof(ClassWardRobeCanvasMenu));
-		Btn("butBack", canvas.transform, Add<ClassShopCanvasMenu>(canvas), "onClickMenu");
+		Btn("butBack", canvas.transform, canvas.AddComponent<ClassShopCanvasMenu>(), "onClickMenu");
 		ClassShopScroll scroll = Obj("shopScroll", null, typeof(BoxCollider2D), typeof(ClassShopScroll)).GetComponent<ClassShopScroll>();
 		scroll.GetComponent<BoxCollider2D>().size = new Vector2(18, 6);
 		scroll.textConnecting = Label("textConnecting", canvas.transform);
@@ -42,7 +42,7 @@ public static partial class Scenes
 		scroll.butWardRobe = Tab("butWardRobe", canvas.transform, scroll, "clickWardrobe").GetComponent<Button>();
 		Obj("exclamation", scroll.butWardRobe.transform, typeof(ClassExclamationBtnWardrobe));
 		scroll.butRemoveAds = Tab("butRemoveAds", canvas.transform, scroll, "clickRemoveAds").GetComponent<Button>();
-		Add<ClassTextBuy>(canvas).textBuy = Label("textBuy", canvas.transform);
+		canvas.AddComponent<ClassTextBuy>().textBuy = Label("textBuy", canvas.transform);
 		ClassBuyCoins counter = UI("coinCounter", canvas.transform, typeof(ClassBuyCoins)).GetComponent<ClassBuyCoins>();
 		counter.countCoins = Label("countCoins", counter.transform);
 		ClassShowAdsButton ads = Btn("butShowAds", canvas.transform, null, null, typeof(Animator), typeof(ClassShowAdsButton)).GetComponent<ClassShowAdsButton>();

@@ -63,19 +63,8 @@ public static partial class Scenes
 		TimerIcon<ClassGradDisasterIcon>("iconHail", -3, canvas).itemGrad = Resources.Load<GameObject>("grad");
 		TimerIcon<ClassIconBeeDisaster>("iconBee", -2, canvas).uley = Resources.Load<GameObject>("uley");
 
-		ClassWood wood = Piece("woodWater", new Vector3(1.5f, -1.5f, 0), typeof(BoxCollider2D), typeof(ClassWood)).GetComponent<ClassWood>();
-		wood.fireCollider = wood.GetComponents<BoxCollider2D>()[1];
-		wood.fireCollider.isTrigger = true;
-		wood.particle = Particles("particleFire", wood.transform);
-		wood.particleBlack = Particles("particleSmoke", wood.transform);
-		wood.arrWoodsTochedDefould = new ClassWood[0];
-		wood.soundBreak = Clip("woodBreak");
-		wood.baseImpactToCrack = 20;
-		wood.baseImpactToDestroy = 40;
-		ClassDymanit dynamite = Piece("dynamiteWater", new Vector3(-1, -1.5f, 0), typeof(ClassDymanit)).GetComponent<ClassDymanit>();
-		dynamite.textTimer = Label("textTimerWater", canvas);
-		dynamite.blow = Resources.Load<GameObject>("blow");
-		dynamite.soundFitil = Clip("fitil");
+		Wood("woodWater", new Vector3(1.5f, -1.5f, 0));
+		ClassDymanit dynamite = Dynamite("dynamiteWater", new Vector3(-1, -1.5f, 0), Label("textTimerWater", canvas));
 
 		Piece("wallBeeDynamit", new Vector3(-1, 0, 0), typeof(ClassWallBeeDestroyIfDinamitStart)).GetComponent<ClassWallBeeDestroyIfDinamitStart>().dinamit = dynamite.gameObject;
 		ClassWallForBeeIfNoWater wall = Obj("wallBeeNoWater", null, typeof(BoxCollider2D), typeof(ClassWallForBeeIfNoWater)).GetComponent<ClassWallForBeeIfNoWater>();
