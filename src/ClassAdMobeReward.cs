@@ -211,12 +211,13 @@ public class ClassAdMobeReward : MonoBehaviour
 		if (int.Parse (adId) > 0) {
 			OnAdReward ();
 		}
-
+		NotificationCenter.getI.postNotification (ADS_VIDEO_SOME_EVENT, this);
 	}
 
 	public void OnShowAdFail (string adId)
 	{
 		Debug.Log ("OnShowAdFail------------" + adId);
+		NotificationCenter.getI.postNotification (ADS_VIDEO_SOME_EVENT, this);
 	}
 
 

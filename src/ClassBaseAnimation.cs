@@ -13,8 +13,7 @@ public class ClassBaseAnimation : ClassBaseObject {
 	/// </summary>
 	public int countFrames = 40;
 
-	public override void Start () {
-		base.Start ();
+	public virtual void Awake () {
 		anim = GetComponent<Animator> ();
 	}
 

@@ -101,8 +101,7 @@ public class ClassSliderCompleteLevel : ClassSliderPause {
 				NotificationCenter.getI.addCallback (ClassAdMobeInterlevelAds.ADS_INTERLEVEL_SOME_EVENT, goAfterAds);
 				ClassAdMobeInterlevelAds.Instance.showAdMobeAfterLevel ();
 			}else if (typeNeedShow == 2) {
-				// With no video ready, it goes on at once instead of waiting for an event that
-				// never comes.
+				// With no video ready, it goes on at once; otherwise the bridge's answer posts the event.
 				if (!ClassAdMobeReward.Instance.GetIsReadyToShowVideoAd ()) {
 					goAfterAds ();
 					return;

@@ -25,7 +25,7 @@ public class ClassSliderWardrobe : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// With this spelling Unity never calls it as OnDestroy, so the static keeps the old instance.
+	/// Clears the static reference when the slider is destroyed.
 	/// </summary>
 	void OnDestroy () {
 		SliderWardrobe = null;

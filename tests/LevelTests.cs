@@ -223,4 +223,23 @@ public class LevelTests : GameTest
 		Engine.Step(60);
 		Assert.Equal("Shop", Scene);
 	}
+
+	[Fact]
+	public void CompleteSliderCoinsButtonGoesToTheShopAfterTheVideoPaysOrFails()
+	{
+		StartLevel(1);
+		foreach (string answer in new[] { "OnShowAdSuccess", "OnShowAdFail" })
+		{
+			host.Run("load 1");
+			Engine.Step(60);
+			WinLevel();
+			host.Click("butCoins");
+			Engine.Step(30);
+			Assert.True(Play.Called("Android Activity.loadRewardVideoAd(1)"));
+			host.Run("send adMobeReward(Clone) " + answer + " 1");
+			Engine.Step(120);
+			Assert.Equal("Shop", Scene);
+			Assert.Equal(1000, PlayerPrefs.GetInt(ClassCoins.SAVE_COINS));
+		}
+	}
 }
