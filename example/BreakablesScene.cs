@@ -66,7 +66,7 @@ public static partial class Scenes
 		maslo.fire = Resources.Load<GameObject>("fire");
 		maslo.oskolki = Resources.Load<GameObject>("oskolkiMaslo");
 		Piece("wall", new Vector3(5, 0, 0), typeof(ClassStena));
-		Piece("rock", new Vector3(6, -1, 0), typeof(ClassRock)).tag = "rock";
+		Piece("rock", new Vector3(6, -0.5f, 0), typeof(ClassRock)).tag = "rock";
 		GameObject link = Piece("link", new Vector3(1, 1, 0), typeof(ClassLink), typeof(ClassAreaMass));
 		link.GetComponent<ClassAreaMass>().tagObjectTrigger = "water";
 
@@ -87,7 +87,7 @@ public static partial class Scenes
 		rotateWall.loolObj = link;
 		rotateWall.colider = rotateWall.GetComponent<Collider2D>();
 		rotateWall.maxRotateEnabledTrue = 0.2f;
-		Area<ClassJointWithGround>("jointWithGround", new Vector3(0, -2.5f, 0));
+		Area<ClassJointWithGround>("jointWithGround", new Vector3(4.5f, -2.5f, 0));
 		Area<ClassHomutEggToGround>("homutEgg", new Vector3(0, -2, 0)).gameObjEgg = GameObject.Find("eggGood");
 		Area<DestroyOnTrigger>("destroyBelow", new Vector3(0, -8, 0));
 	}

@@ -8,33 +8,31 @@ public static partial class Scenes
 	{
 		Engine.RegisterPrefab("shtrih", () => Obj("shtrih", null, typeof(SpriteRenderer)));
 		Engine.RegisterPrefab("nozh", () => Obj("nozh", null, typeof(SpriteRenderer), typeof(ClassNozhRazlom)));
-		Engine.RegisterPrefab("groundPiece", () =>
-		{
-			GameObject piece = GroundObj("groundPiece", RigidbodyType2D.Static);
-			piece.GetComponent<ClassGround>().ground = piece;
-			return piece;
-		});
 	}
 
-	/// <summary>A ground: its sprite, its solid and trigger boxes, its body, and the prefab its pieces are made from.</summary>
-	public static GameObject GroundObj(string name, RigidbodyType2D type)
+	/// <summary>A ground of the given size: its blank sprite and its solid and trigger boxes, its body, and the prefab
+	/// its pieces are made from (a piece is its own).</summary>
+	public static GameObject GroundObj(string name, RigidbodyType2D type, float width, float height, bool piece = false)
 	{
 		GameObject go = Obj(name, null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(ClassGround));
 		go.tag = "ground";
-		go.GetComponent<SpriteRenderer>().sprite = Pic("ground");
+		int w = Mathf.RoundToInt(width * 100), h = Mathf.RoundToInt(height * 100);
+		go.GetComponent<SpriteRenderer>().sprite = Sprite.Create(new Texture2D(w, h) { name = "ground" }, new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f));
+		foreach (BoxCollider2D box in go.GetComponents<BoxCollider2D>()) box.size = new Vector2(width, height);
 		go.GetComponent<Rigidbody2D>().bodyType = type;
 		ClassGround ground = go.GetComponent<ClassGround>();
 		ground.boxTrigger = go.GetComponents<BoxCollider2D>()[1];
 		ground.boxTrigger.isTrigger = true;
-		ground.ground = Resources.Load<GameObject>("groundPiece");
+		string path = "groundPiece" + w + "x" + h;
+		if (!piece && Resources.Load<GameObject>(path) == null) Engine.RegisterPrefab(path, () => GroundObj("groundPiece", RigidbodyType2D.Static, width, height, true));
+		ground.ground = piece ? go : Resources.Load<GameObject>(path);
 		return go;
 	}
 
 	static void GroundLevel(Transform canvas)
 	{
-		GameObject platform = GroundObj("groundShift", RigidbodyType2D.Kinematic);
-		platform.transform.position = new Vector3(-3, 0, 0);
-		platform.transform.localScale = new Vector3(2, 0.5f, 1);
+		GameObject platform = GroundObj("groundShift", RigidbodyType2D.Kinematic, 2, 0.5f);
+		platform.transform.position = new Vector3(-3, -0.25f, 0);
 
 		GameObject shtrih = Resources.Load<GameObject>("shtrih");
 		ClassTectonicDisaster shift = Icon<ClassTectonicDisaster>("iconTectonic", -4);
@@ -47,8 +45,8 @@ public static partial class Scenes
 		finger.iconDisaster = shift.gameObject;
 		finger.animFingerMoveGround = finger.GetComponent<ClassAnimFingerMoveGround>();
 		finger.ground = platform.GetComponent<ClassGround>();
-		finger.pointToMove = new Vector2(-1.5f, 0);
-		finger.transform.position = new Vector3(-3, 0, 0);
+		finger.pointToMove = new Vector2(-1.5f, -0.25f);
+		finger.transform.position = platform.transform.position;
 		shift.lookingObjectForTempGround = finger;
 	}
 }

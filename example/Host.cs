@@ -46,9 +46,13 @@ public class Host
 				case "back": Input.PressKey(KeyCode.Escape); Engine.Step(2); break;
 				case "send": Find(a[1]).SendMessage(a[2], a.Length > 3 ? a[3] : null, SendMessageOptions.RequireReceiver); Engine.Step(); break;
 				case "hit": Hit(Find(a[1]), Find(a[2]), a.Length > 3 ? F(a[3]) : 10f); break;
-				case "enter": Trigger("OnTriggerEnter2D", Find(a[1]), Find(a[2])); break;
+				case "enter": Trigger("OnTriggerEnter2D", Find(a[1]), a.Skip(2).Select(Find).ToArray()); break;
 				case "stay": for (int i = a.Length > 3 ? int.Parse(a[3]) : 1; i > 0; i--) Trigger("OnTriggerStay2D", Find(a[1]), Find(a[2])); break;
 				case "exit": Trigger("OnTriggerExit2D", Find(a[1]), Find(a[2])); break;
+				case "signin":
+					if (a[1] != "yes" && a[1] != "no") throw new ArgumentException("signin yes|no");
+					GooglePlayGames.PlayGamesLocalUser.AnswerSignIn = a[1] == "yes";
+					break;
 				case "load": SceneManagerLoad(a[1]); break;
 				case "show": Print(a.Length > 1 ? Show(Find(a[1])) : ShowAll()); break;
 				case "prefs": foreach (KeyValuePair<string, object> p in PlayerPrefs.All) Print(p.Key + " = " + p.Value); break;
@@ -92,7 +96,8 @@ public class Host
 		return new PointerEventData { position = Input.mousePosition, pointerPress = go, selectedObject = go };
 	}
 
-	/// <summary>A tap: press this frame, release and click the next. OnMouse messages go to objects with a collider, as Unity's raycast finds them.</summary>
+	/// <summary>A tap on the object: press this frame, release and click the next. The UI handlers go to the object; the
+	/// OnMouse messages go to the nearest collider under the pointer, as Unity's camera ray finds it.</summary>
 	public void Click(GameObject go)
 	{
 		Down(go);
@@ -108,7 +113,6 @@ public class Host
 		PointerEventData d = Data(go);
 		Handlers<IPointerDownHandler>(go, h => h.OnPointerDown(d));
 		Handlers<ISelectHandler>(go, h => h.OnSelect(d));
-		if (go.GetComponent<Collider2D>() != null) go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 		Engine.Step();
 	}
 
@@ -117,11 +121,6 @@ public class Host
 		Camera cam = Camera.main;
 		Vector3 world = (cam != null ? cam.ScreenToWorldPoint(Input.mousePosition) : Input.mousePosition) + new Vector3(x, y, 0);
 		Input.mousePosition = cam != null ? cam.WorldToScreenPoint(world) : world;
-		if (pressed != null && pressed.GetComponent<Collider2D>() != null)
-		{
-			pressed.SendMessage("OnMouseOver", SendMessageOptions.DontRequireReceiver);
-			pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
-		}
 		Engine.Step();
 	}
 
@@ -135,11 +134,6 @@ public class Host
 			PointerEventData d = Data(go);
 			Handlers<IPointerUpHandler>(go, h => h.OnPointerUp(d));
 			Handlers<IPointerClickHandler>(go, h => h.OnPointerClick(d));
-			if (go.GetComponent<Collider2D>() != null)
-			{
-				go.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
-				go.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
-			}
 		}
 		Engine.Step();
 	}
@@ -152,11 +146,17 @@ public class Host
 		return col;
 	}
 
+	static bool HaveColliders(GameObject a, GameObject b)
+	{
+		foreach (GameObject g in new[] { a, b })
+			if (g.GetComponent<Collider2D>() == null) { Print(g.name + " has no collider"); return false; }
+		return true;
+	}
+
 	/// <summary>A collision of A and B at the given speed, reported to both.</summary>
 	public void Hit(GameObject a, GameObject b, float speed)
 	{
-		foreach (GameObject g in new[] { a, b })
-			if (g.GetComponent<Collider2D>() == null) { Print(g.name + " has no collider"); return; }
+		if (!HaveColliders(a, b)) return;
 		Vector2 dir = ((Vector2)(b.transform.position - a.transform.position)).normalized;
 		if (dir == Vector2.zero) dir = new Vector2(0, 1);
 		a.SendMessage("OnCollisionEnter2D", Collision(b, dir * speed), SendMessageOptions.DontRequireReceiver);
@@ -164,12 +164,15 @@ public class Host
 		Engine.Step();
 	}
 
-	/// <summary>A trigger contact of A and B, reported to both.</summary>
-	public void Trigger(string message, GameObject a, GameObject b)
+	/// <summary>Trigger contacts of A with each other object in one physics step, reported to both sides.</summary>
+	public void Trigger(string message, GameObject a, params GameObject[] others)
 	{
-		Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
-		if (cb != null) a.SendMessage(message, cb, SendMessageOptions.DontRequireReceiver);
-		if (ca != null) b.SendMessage(message, ca, SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject b in others)
+		{
+			if (!HaveColliders(a, b)) continue;
+			a.SendMessage(message, b.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
+			b.SendMessage(message, a.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
+		}
 		Engine.Step();
 	}
 

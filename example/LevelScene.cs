@@ -51,9 +51,7 @@ public static partial class Scenes
 		banner.textLevelBlack = Label("textLevelBlack", banner.transform);
 		Label("hint", canvas.transform, "点击灾难").gameObject.AddComponent<ClassHintText>();
 
-		GameObject ground = GroundObj("ground", RigidbodyType2D.Static);
-		ground.transform.position = new Vector3(0, -2.5f, 0);
-		ground.transform.localScale = new Vector3(10, 1, 1);
+		GroundObj("ground", RigidbodyType2D.Static, 10, 1).transform.position = new Vector3(0, -2.5f, 0);
 
 		EggObj<Egg>("eggBad1", new Vector3(-2.5f, -1.5f, 0));
 		EggObj<Egg>("eggBad2", new Vector3(2.5f, -1.5f, 0));

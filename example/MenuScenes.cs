@@ -106,6 +106,7 @@ public static partial class Scenes
 		rate.GetComponent<ClassButRate>().fromWhere = ClassLinks.MENU;
 		GameObject more = Btn("butMoreGames", panel.transform, null, null, typeof(ClassMoreGames));
 		more.GetComponent<Button>().onClick.AddPersistentListener(more.GetComponent<ClassMoreGames>(), "clickPromo");
+		more.GetComponent<ClassMoreGames>().fromWhere = ClassLinks.MENU;
 		Btn("butSocial", panel.transform, menu, "onClickSocial");
 		Btn("butQuit", panel.transform, null, null, typeof(ClassButtonQuite));
 

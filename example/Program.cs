@@ -3,11 +3,17 @@ using System;
 
 public static class Program
 {
-	public static void Main()
+	/// <summary>Arguments: the device's screen WIDTH HEIGHT in pixels (1280 720 when none are given).</summary>
+	public static void Main(string[] args)
 	{
+		if (args.Length >= 2)
+		{
+			UnityEngine.Screen.width = int.Parse(args[0]);
+			UnityEngine.Screen.height = int.Parse(args[1]);
+		}
 		Host host = new Host();
 		host.Start();
-		Console.WriteLine("Commands: frames N, click NAME, down NAME, drag X Y, up, back, send NAME METHOD [ARG], hit A B [SPEED], enter A B, stay A B [FRAMES], exit A B, load SCENE, show [NAME], prefs, quit");
+		Console.WriteLine("Commands: frames N, click NAME, down NAME, drag X Y, up, back, send NAME METHOD [ARG], hit A B [SPEED], enter A B [C ...], stay A B [FRAMES], exit A B, signin yes|no, load SCENE, show [NAME], prefs, quit");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{

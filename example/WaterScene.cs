@@ -73,5 +73,7 @@ public static partial class Scenes
 		ClassWakeUpFromBee wake = Piece("boxWakeUp", new Vector3(2, 0, 0), typeof(ClassWakeUpFromBee)).GetComponent<ClassWakeUpFromBee>();
 		wake.body = wake.GetComponent<Rigidbody2D>();
 		Obj("vetrinka", null, typeof(SpriteRenderer), typeof(ClassVetrinka)).transform.position = new Vector3(-5, 2, 0);
+		// The good egg stands on the metal block, above the flood's top (y 0).
+		GameObject.Find("eggGood").transform.position = new Vector3(-2, 1.5f, 0);
 	}
 }

@@ -1,8 +1,8 @@
 // Stand-ins for the services the game reaches outside Unity: the Android bridge
 // (AndroidJavaClass/AndroidJavaObject: every call printed and recorded, no answers), Social and
-// Google Play Games sign-in (never signed in unless a test's own call says so), Analytics (events
-// recorded), Unity Purchasing and Google Mobile Ads (the types the code names; nothing is paid or
-// shown). Answers from the phone reach the game only through the game's own callbacks.
+// Google Play Games sign-in (never signed in unless the player types `signin yes` or a test says
+// so), Analytics (events recorded), Unity Purchasing and Google Mobile Ads (the types the code
+// names; nothing is paid or shown). Answers from the phone reach the game only through the game's own callbacks.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,7 +65,7 @@ namespace GooglePlayGames
 {
 	public class PlayGamesLocalUser : ILocalUser
 	{
-		/// <summary>What the next sign-in answers; only a test's own call sets it.</summary>
+		/// <summary>What the next sign-in answers: no, unless the player's signin command or a test's own call says yes.</summary>
 		public static bool AnswerSignIn;
 		public bool authenticated { get; internal set; }
 		public string userName { get { return authenticated ? "player" : ""; } }

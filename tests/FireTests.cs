@@ -58,8 +58,7 @@ public class FireTests : GameTest
 		host.Run("send blow(Clone) OnMiddleAnimation");
 		Assert.False(Play.Shown("dynamite"));
 		Assert.Equal(8, Host.Find("boom(Clone)").transform.childCount);
-		host.Run("enter boom(Clone) eggBad1");
-		host.Run("enter boom(Clone) stoneOnBlow");
+		host.Run("enter boom(Clone) eggBad1 stoneOnBlow");
 		Engine.Step(5);
 		Assert.False(Play.Shown("eggBad1"));
 		Assert.True(Play.Called("Rigidbody2D.AddForce stoneOnBlow"));

@@ -14,7 +14,9 @@ public abstract class GameTest : IDisposable
 		Engine.Output = null;
 		Engine.Reset();
 		// The game's event hub outlives scenes; a test starts with none of the last test's listeners.
-		typeof(NotificationCenter).GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		// The same for the device manager, which reads the screen size once.
+		foreach (Type t in new[] { typeof(NotificationCenter), typeof(ClassGameManager) })
+			t.GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 	}
 
 	protected void Launch(int frames = 100)

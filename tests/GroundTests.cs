@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -22,13 +23,17 @@ public class GroundTests : GameTest
 		host.Run("drag 1 0.5");
 		Engine.Step(2);
 		Assert.Equal(-2f, At("tempGround").x, 2);
-		Assert.Equal(0f, At("tempGround").y, 3);
+		Assert.Equal(-0.25f, At("tempGround").y, 3);
 		Assert.True(Host.Find("tempGround").transform.childCount > 0);
+		// Dragged past the rock (left side at x 5.5), the 2-wide ghost stops 0.05 short of it.
+		host.Run("drag 11 0");
+		Engine.Step(2);
+		Assert.Equal(4.45f, At("tempGround").x, 2);
 		host.Run("up");
 		Assert.False(Play.Shown("tempGround"));
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchievements.USE_TECTONIC_H));
-		Engine.Step(120);
-		Assert.Equal(-2f, At("groundShift").x, 1);
+		Engine.Step(600);
+		Assert.Equal(4.4f, At("groundShift").x, 2);
 		Assert.False(Play.Shown("iconTectonic"));
 	}
 
@@ -51,7 +56,7 @@ public class GroundTests : GameTest
 	}
 
 	[Fact]
-	public void J27_TectonicLiftMovesTheGroundUp()
+	public void J27_TectonicLiftMovesTheGroundUpOrDownToTheGroundBelow()
 	{
 		StartLevel(8);
 		host.Click("iconTectonicUp");
@@ -59,11 +64,23 @@ public class GroundTests : GameTest
 		host.Run("down groundShift");
 		host.Run("drag 0.3 1");
 		Engine.Step(2);
-		Assert.Equal(1f, At("tempGround").y, 2);
+		Assert.Equal(0.75f, At("tempGround").y, 2);
 		Assert.Equal(-3f, At("tempGround").x, 3);
 		host.Run("up");
 		Engine.Step(120);
-		Assert.InRange(At("groundShift").y, 0.85f, 1.05f);
+		Assert.InRange(At("groundShift").y, 0.6f, 0.8f);
+		// Lowered, the 0.5-high ghost stops 0.05 above the ground below (top at y -2), the ground 0.05 short of the ghost.
+		host.Run("load 8");
+		Engine.Step(60);
+		host.Click("iconTectonicUp");
+		Engine.Step(5);
+		host.Run("down groundShift");
+		host.Run("drag 0 -4");
+		Engine.Step(2);
+		Assert.Equal(-1.7f, At("tempGround").y, 2);
+		host.Run("up");
+		Engine.Step(150);
+		Assert.Equal(-1.65f, At("groundShift").y, 2);
 	}
 
 	[Fact]
@@ -75,11 +92,14 @@ public class GroundTests : GameTest
 		host.Run("down ground");
 		Assert.True(Host.Find("nozh(Clone)").GetComponent<Renderer>().enabled);
 		host.Run("drag 1 0");
+		Engine.Step(20);
 		Assert.Equal(1f, At("nozh(Clone)").x, 1);
 		host.Run("up");
 		Engine.Step(60);
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchievements.USE_LANDSLIDE));
-		Assert.True(Object.FindObjectsOfType<ClassGround>().Length > 2);
+		// The 10-wide ground is cut at the press, less the knife's half-width (0.5) on each side.
+		float[] pieces = Object.FindObjectsOfType<ClassGround>().Where(g => g.name == "groundPiece(Clone)").Select(g => g.transform.position.x).OrderBy(x => x).ToArray();
+		Assert.Equal(new[] { -2.25f, 3.25f }, pieces.Select(x => (float)System.Math.Round(x, 2)));
 	}
 
 	[Fact]
@@ -91,10 +111,10 @@ public class GroundTests : GameTest
 		host.Run("down groundShift");
 		host.Run("up");
 		bool moved = false;
-		for (int i = 0; i < 30; i++) { Engine.Step(); moved |= At("groundShift") != new Vector3(-3, 0, 0); }
+		for (int i = 0; i < 30; i++) { Engine.Step(); moved |= At("groundShift") != new Vector3(-3, -0.25f, 0); }
 		Assert.True(moved);
 		Engine.Step(1500);
-		Assert.Equal(new Vector3(-3, 0, 0), At("groundShift"));
+		Assert.Equal(new Vector3(-3, -0.25f, 0), At("groundShift"));
 		Assert.False(Play.Shown("iconSeisma"));
 	}
 }

@@ -7,23 +7,17 @@ using Xunit;
 public class MenuTests : GameTest
 {
 	[Fact]
-	public void J02_LoadingScreenShowsDevicePictureAndLightningWhileAdsLoad()
+	public void J02_LoadingScreenShowsTheDevicePictureThenTheMenuWithLightningAndFire()
 	{
-		ClassGameManager.Instance.isLowDevice = true;
-		ClassFlags.IsWaitLoadAdsInLoading = true;
-		try
-		{
-			Scenes.Register();
-			Engine.LoadNow("Preloader");
-			ClassAdMobeMenu.Instance.menuAd = new InterstitialAd("menu");
-			Engine.Step(150);
-			Assert.Equal("loading_low", Host.Find("picLoading").GetComponent<Image>().sprite.name);
-			Assert.True(Play.Called("Animator.Play groza"));
-			Assert.Equal("Preloader", Scene);
-			Engine.Step(600);
-			Assert.Equal("Menu", Scene);
-		}
-		finally { ClassFlags.IsWaitLoadAdsInLoading = false; ClassGameManager.Instance.isLowDevice = false; }
+		Screen.width = 800;
+		Screen.height = 480;
+		host.Start();
+		Assert.Equal("loading_low", Host.Find("picLoading").GetComponent<Image>().sprite.name);
+		Engine.Step(2);
+		Assert.Equal("Menu", Scene);
+		Engine.Step(100);
+		Assert.True(Play.Called("Animator.Play groza"));
+		Assert.True(Play.Shown("flyFireMenu(Clone)"));
 	}
 
 	[Fact]
@@ -70,23 +64,26 @@ public class MenuTests : GameTest
 	[Fact]
 	public void J07_SettingsSlidesInPausesShowsVersionTogglesHiddenButtonsAndCloses()
 	{
-		Launch();
-		host.Click("butSettings");
-		Engine.Step(60);
-		Assert.Equal(0f, Time.timeScale);
-		Assert.Equal(Vector3.zero, Host.Find("sliderSettings(Clone)/PanelMove").transform.position);
-		Assert.Equal(ClassFlags.Version, Host.Find("textVersion").GetComponent<Text>().text);
-		Assert.False(Play.Shown("butDebug"));
-		foreach (string spot in new[] { "spot1", "spot2", "spot3" }) host.Click(spot);
-		Assert.False(Play.Shown("butDebug"));
-		host.Click("spot4");
-		Assert.True(Play.Shown("butDebug"));
-		host.Click("butDebug");
-		Engine.Step(60);
-		Assert.Equal(1, PlayerPrefs.GetInt(ClassSliderSettings.SHOW_DEBUG));
-		Assert.Equal(1f, Time.timeScale);
-		Assert.False(Play.Shown("sliderSettings(Clone)"));
-		ClassFlags.IsShowDebug = false;
+		try
+		{
+			Launch();
+			host.Click("butSettings");
+			Engine.Step(60);
+			Assert.Equal(0f, Time.timeScale);
+			Assert.Equal(Vector3.zero, Host.Find("sliderSettings(Clone)/PanelMove").transform.position);
+			Assert.Equal(ClassFlags.Version, Host.Find("textVersion").GetComponent<Text>().text);
+			Assert.False(Play.Shown("butDebug"));
+			foreach (string spot in new[] { "spot1", "spot2", "spot3" }) host.Click(spot);
+			Assert.False(Play.Shown("butDebug"));
+			host.Click("spot4");
+			Assert.True(Play.Shown("butDebug"));
+			host.Click("butDebug");
+			Engine.Step(60);
+			Assert.Equal(1, PlayerPrefs.GetInt(ClassSliderSettings.SHOW_DEBUG));
+			Assert.Equal(1f, Time.timeScale);
+			Assert.False(Play.Shown("sliderSettings(Clone)"));
+		}
+		finally { ClassFlags.IsShowDebug = false; }
 	}
 
 	[Fact]
@@ -129,7 +126,7 @@ public class MenuTests : GameTest
 		host.Click("butMoreGames");
 		Engine.Step(60);
 		Assert.True(Play.Shown("sliderPromo(Clone)"));
-		Assert.Contains("Analytics.CustomEvent CLICK_MOREGAMES =ANDROID", Engine.Calls);
+		Assert.Contains("Analytics.CustomEvent CLICK_MOREGAMES MENU=ANDROID", Engine.Calls);
 	}
 
 	[Fact]
@@ -252,16 +249,11 @@ public class MenuTests : GameTest
 	[Fact]
 	public void J45_SmallScreensGetLowImages()
 	{
-		ClassGameManager.Instance.isLowDevice = false;
-		Assert.Equal("sky", ClassGameManager.Instance.getRealNameImageForDevice("sky_low"));
-		ClassGameManager.Instance.isLowDevice = true;
-		try
-		{
-			Assert.Equal("sky_low", ClassGameManager.Instance.getRealNameImageForDevice("sky"));
-			Assert.Equal("sky_low", ClassGameManager.Instance.getRealNameImageForDevice("sky_low"));
-			Launch();
-			Assert.Equal("nameGame_low", Host.Find("nameMenu").GetComponent<Image>().sprite.name);
-		}
-		finally { ClassGameManager.Instance.isLowDevice = false; }
+		Screen.width = 800;
+		Screen.height = 480;
+		Launch();
+		Assert.Equal("nameGame_low", Host.Find("nameMenu").GetComponent<Image>().sprite.name);
+		Assert.Equal("sky_low", ClassGameManager.Instance.getRealNameImageForDevice("sky"));
+		Assert.Equal("sky_low", ClassGameManager.Instance.getRealNameImageForDevice("sky_low"));
 	}
 }

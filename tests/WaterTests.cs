@@ -5,7 +5,7 @@ using Xunit;
 public class WaterTests : GameTest
 {
 	[Fact]
-	public void J30_FloodRisesDrownsEggsPutsOutFireAndFalls()
+	public void J30_FloodRisesDrownsTheLowEggsPutsOutFireFallsAndWins()
 	{
 		StartLevel(7);
 		host.Run("enter areaDestroyMaslo rock");
@@ -23,12 +23,12 @@ public class WaterTests : GameTest
 		Engine.Step(420);
 		float high = Host.Find("water(Clone)").transform.position.y;
 		Assert.True(high > low + 3);
-		Assert.Equal(3, Egg.GetCountBroken());
+		Assert.Equal(2, Egg.GetCountBroken());
 		Engine.Step(80);
 		Assert.True(Host.Find("water(Clone)").transform.position.y < high);
 		Assert.False(Host.Find("iconFlood/picObvodka").activeInHierarchy);
 		Engine.Step(100);
-		Assert.True(Play.Shown("picNoBreakGood"));
+		Assert.Equal(1, PlayerPrefs.GetInt(ClassIconLevel.PassedLevel + 7));
 	}
 
 	[Fact]

@@ -71,7 +71,7 @@ namespace UnityEngine
 			Calls.Clear(); Errors.Clear(); deferred = null; pendingScene = null; pendingIndex = -1; fixedAccum = 0;
 			sceneName = ""; sceneIndex = -1;
 			Time.timeScale = 1f; Time.time = 0; Time.unscaledTime = 0; Time.deltaTime = 0; Time.frameCount = 0;
-			PlayerPrefs.DeleteAll(); Input.Reset(); Random.InitState(1);
+			PlayerPrefs.DeleteAll(); Input.Reset(); Random.InitState(1); Screen.width = 1280; Screen.height = 720;
 			foreach (Action a in ResetHooks) a();
 		}
 		/// <summary>Static state of the other stand-ins, cleared by Reset.</summary>
@@ -504,6 +504,7 @@ namespace UnityEngine
 				RunCoroutines(c => c.waiting is WaitForFixedUpdate);
 			}
 			Input.BeginFrame();
+			RunStarts();
 			CallAll("Update", true);
 			foreach (Invocation inv in invokes.ToArray())
 			{

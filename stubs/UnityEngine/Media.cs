@@ -88,7 +88,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AnimationClip : Object { public float length = 1f; public float frameRate = 60f; }
+	public class AnimationClip : Object { public float length = 1f; }
 	public class RuntimeAnimatorController : Object { public AnimationClip[] animationClips = new AnimationClip[0]; }
 	public sealed class Animator : Behaviour
 	{
@@ -107,11 +107,14 @@ namespace UnityEngine
 		public float volume = 1f;
 		public bool loop;
 		public Audio.AudioMixerGroup outputAudioMixerGroup;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; Engine.Record("AudioSource.Play " + (clip != null ? clip.name : "null") + ""); }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; Engine.Record("AudioSource.Pause " + (clip != null ? clip.name : "null")); }
-		public void UnPause() { isPlaying = true; Engine.Record("AudioSource.UnPause " + (clip != null ? clip.name : "null")); }
+		bool playing;
+		float since, left;
+		/// <summary>A clip that doesn't loop ends after its length of real time played.</summary>
+		public bool isPlaying { get { return playing && clip != null && (loop || Time.unscaledTime - since < left); } }
+		public void Play() { playing = true; since = Time.unscaledTime; left = clip != null ? clip.length : 0; Engine.Record("AudioSource.Play " + (clip != null ? clip.name : "null") + ""); }
+		public void Stop() { playing = false; }
+		public void Pause() { if (playing) left -= Time.unscaledTime - since; playing = false; Engine.Record("AudioSource.Pause " + (clip != null ? clip.name : "null")); }
+		public void UnPause() { playing = true; since = Time.unscaledTime; Engine.Record("AudioSource.UnPause " + (clip != null ? clip.name : "null")); }
 	}
 }
 

@@ -35,7 +35,7 @@ namespace UnityEngine
 
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger, usedByEffector;
+		public bool isTrigger;
 		public float density = 1f;
 		public Vector2 offset;
 		public PhysicsMaterial2D sharedMaterial;
@@ -84,20 +84,29 @@ namespace UnityEngine
 	{
 		public static bool autoSimulation = true;
 		public static void Simulate(float step) { Engine.Record("Physics2D.Simulate " + step); }
-		/// <summary>Colliders whose bounds the segment crosses, nearest first.</summary>
+		/// <summary>Colliders whose bounds the segment crosses, nearest first, each hit where the segment enters the box.</summary>
 		public static RaycastHit2D[] LinecastAll(Vector2 start, Vector2 end)
 		{
 			List<RaycastHit2D> hits = new List<RaycastHit2D>();
+			Vector2 d = end - start;
 			foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
 			{
 				Bounds b = c.bounds;
-				for (int i = 0; i <= 20; i++)
+				float enter = 0, leave = 1;
+				for (int axis = 0; axis < 2 && enter <= leave; axis++)
 				{
-					Vector2 p = start + (end - start) * (i / 20f);
-					if (b.Contains(p)) { hits.Add(new RaycastHit2D { collider = c, point = p, fraction = i / 20f, distance = (p - start).magnitude }); break; }
+					float from = axis == 0 ? start.x : start.y, step = axis == 0 ? d.x : d.y;
+					float min = axis == 0 ? b.min.x : b.min.y, max = axis == 0 ? b.max.x : b.max.y;
+					if (step == 0) { if (from < min || from > max) leave = -1; continue; }
+					float t1 = (min - from) / step, t2 = (max - from) / step;
+					enter = System.Math.Max(enter, System.Math.Min(t1, t2));
+					leave = System.Math.Min(leave, System.Math.Max(t1, t2));
 				}
+				if (enter > leave) continue;
+				Vector2 p = start + d * enter;
+				hits.Add(new RaycastHit2D { collider = c, point = p, fraction = enter, distance = (p - start).magnitude });
 			}
-			hits.Sort((a, b) => a.fraction.CompareTo(b.fraction));
+			hits.Sort((x, y) => x.fraction.CompareTo(y.fraction));
 			return hits.ToArray();
 		}
 	}

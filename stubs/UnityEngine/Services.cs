@@ -1,4 +1,5 @@
-// Stand-in for Unity's player services: Input (set by the host), Screen (a fixed size), Camera
+// Stand-in for Unity's player services: Input (set by the host; it sends the OnMouse messages to the
+// collider under the pointer), Screen (the host's size, 1280x720 by default), Camera
 // (orthographic), PlayerPrefs (in memory), Application (Android; OpenURL and Quit recorded),
 // SystemInfo, Debug, Resources (registered prefabs, blank art) and SceneManager.
 using System;
@@ -12,7 +13,9 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition;
-		static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+		static readonly bool[] held = new bool[3];
+		static bool wasHeld;
+		static GameObject mouseDownHit, lastHit;
 		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static readonly List<Action> queued = new List<Action>();
 		public static bool GetMouseButton(int b) { return held[b]; }
@@ -21,13 +24,50 @@ namespace UnityEngine
 		/// <summary>Host: the key counts as pressed during the next frame.</summary>
 		public static void PressKey(KeyCode k) { queued.Add(() => keysDown.Add(k)); }
 		/// <summary>Host: the mouse button goes down or up at the next frame.</summary>
-		public static void SetMouseButton(int b, bool pressed)
+		public static void SetMouseButton(int b, bool pressed) { queued.Add(() => held[b] = pressed); }
+		internal static void BeginFrame() { foreach (Action a in queued.ToArray()) a(); queued.Clear(); SendMouseEvents(); }
+		internal static void EndFrame() { keysDown.Clear(); }
+		internal static void Reset() { EndFrame(); queued.Clear(); Array.Clear(held, 0, 3); mousePosition = Vector3.zero; wasHeld = false; mouseDownHit = lastHit = null; }
+
+		/// <summary>The nearest enabled collider under the pointer, as the camera's ray finds it: the
+		/// smallest z, then the smallest box.</summary>
+		static GameObject UnderPointer()
 		{
-			queued.Add(() => { if (held[b] != pressed) { if (pressed) down[b] = true; else up[b] = true; } held[b] = pressed; });
+			Camera cam = Camera.main;
+			Vector3 p = cam != null ? cam.ScreenToWorldPoint(mousePosition) : mousePosition;
+			Collider2D best = null;
+			foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
+			{
+				Bounds b = c.bounds;
+				if (!c.enabled || p.x <= b.min.x || p.x >= b.max.x || p.y <= b.min.y || p.y >= b.max.y) continue;
+				float z = c.transform.position.z, bestZ = best == null ? 0 : best.transform.position.z;
+				if (best == null || z < bestZ || z == bestZ && b.size.x * b.size.y < best.bounds.size.x * best.bounds.size.y) best = c;
+			}
+			return best != null ? best.gameObject : null;
 		}
-		internal static void BeginFrame() { foreach (Action a in queued.ToArray()) a(); queued.Clear(); }
-		internal static void EndFrame() { keysDown.Clear(); Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); }
-		internal static void Reset() { EndFrame(); queued.Clear(); Array.Clear(held, 0, 3); mousePosition = Vector3.zero; }
+
+		static void Send(GameObject go, string message) { if (go != null) go.SendMessage(message, SendMessageOptions.DontRequireReceiver); }
+
+		/// <summary>OnMouse messages of a touch: down and up to the collider first pressed, drag each
+		/// frame it is held, enter, over (each frame) and exit to the collider under the pointer.</summary>
+		static void SendMouseEvents()
+		{
+			bool pressed = held[0];
+			GameObject hit = pressed || wasHeld ? UnderPointer() : null;
+			if (pressed && !wasHeld) { mouseDownHit = hit; Send(hit, "OnMouseDown"); }
+			else if (pressed) Send(mouseDownHit, "OnMouseDrag");
+			else if (wasHeld)
+			{
+				if (hit == mouseDownHit) Send(hit, "OnMouseUpAsButton");
+				Send(mouseDownHit, "OnMouseUp");
+				mouseDownHit = null;
+			}
+			if (!pressed) hit = null;
+			if (hit != lastHit) { Send(lastHit, "OnMouseExit"); Send(hit, "OnMouseEnter"); }
+			Send(hit, "OnMouseOver");
+			lastHit = hit;
+			wasHeld = pressed;
+		}
 	}
 
 	public static class Screen
