@@ -2,7 +2,8 @@
 // (AndroidJavaClass/AndroidJavaObject: every call printed and recorded, no answers), Social and
 // Google Play Games sign-in (never signed in unless the player types `signin yes` or a test says
 // so), Analytics (events recorded), Unity Purchasing and Google Mobile Ads (the types the code
-// names; nothing is paid or shown). Answers from the phone reach the game only through the game's own callbacks.
+// names; nothing is paid or shown). Answers from the phone reach the game only through the game's
+// own callbacks.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -36,12 +36,12 @@ namespace UnityEngine
 			Camera cam = Camera.main;
 			Vector3 p = cam != null ? cam.ScreenToWorldPoint(mousePosition) : mousePosition;
 			Collider2D best = null;
+			Bounds near = new Bounds();
 			foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
 			{
 				Bounds b = c.bounds;
-				if (!c.enabled || p.x <= b.min.x || p.x >= b.max.x || p.y <= b.min.y || p.y >= b.max.y) continue;
-				float z = c.transform.position.z, bestZ = best == null ? 0 : best.transform.position.z;
-				if (best == null || z < bestZ || z == bestZ && b.size.x * b.size.y < best.bounds.size.x * best.bounds.size.y) best = c;
+				if (p.x <= b.min.x || p.x >= b.max.x || p.y <= b.min.y || p.y >= b.max.y) continue;
+				if (best == null || b.center.z < near.center.z || b.center.z == near.center.z && b.size.x * b.size.y < near.size.x * near.size.y) { best = c; near = b; }
 			}
 			return best != null ? best.gameObject : null;
 		}
