@@ -97,7 +97,7 @@ public class GroundTests : GameTest
 		host.Run("up");
 		Engine.Step(60);
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassAchievements.USE_LANDSLIDE));
-		// The 10-wide ground is cut at the press, less the knife's half-width (0.5) on each side.
+		// The 10-wide ground is cut where the press rests (x 1), less the knife's half-width (0.5) on each side.
 		float[] pieces = Object.FindObjectsOfType<ClassGround>().Where(g => g.name == "groundPiece(Clone)").Select(g => g.transform.position.x).OrderBy(x => x).ToArray();
 		Assert.Equal(new[] { -2.25f, 3.25f }, pieces.Select(x => (float)System.Math.Round(x, 2)));
 	}
