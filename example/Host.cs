@@ -96,8 +96,8 @@ public class Host
 		return new PointerEventData { position = Input.mousePosition, pointerPress = go, selectedObject = go };
 	}
 
-	/// <summary>A tap on the object: press this frame, release and click the next. The UI handlers go to the object; the
-	/// OnMouse messages go to the nearest collider under the pointer, as Unity's camera ray finds it.</summary>
+	/// <summary>A tap on the object: press this frame, release and click the next. The OnMouse messages go first to the
+	/// nearest collider under the pointer, as Unity's camera ray finds it; then the UI handlers go to the object.</summary>
 	public void Click(GameObject go)
 	{
 		Down(go);
@@ -110,9 +110,12 @@ public class Host
 		pressed = go;
 		PointAt(go);
 		Input.SetMouseButton(0, true);
-		PointerEventData d = Data(go);
-		Handlers<IPointerDownHandler>(go, h => h.OnPointerDown(d));
-		Handlers<ISelectHandler>(go, h => h.OnSelect(d));
+		Input.AfterMouseEvents(() =>
+		{
+			PointerEventData d = Data(go);
+			Handlers<IPointerDownHandler>(go, h => h.OnPointerDown(d));
+			Handlers<ISelectHandler>(go, h => h.OnSelect(d));
+		});
 		Engine.Step();
 	}
 
@@ -129,12 +132,13 @@ public class Host
 		GameObject go = pressed;
 		pressed = null;
 		Input.SetMouseButton(0, false);
-		if (go != null && go.activeInHierarchy)
+		Input.AfterMouseEvents(() =>
 		{
+			if (go == null || !go.activeInHierarchy) return;
 			PointerEventData d = Data(go);
 			Handlers<IPointerUpHandler>(go, h => h.OnPointerUp(d));
 			Handlers<IPointerClickHandler>(go, h => h.OnPointerClick(d));
-		}
+		});
 		Engine.Step();
 	}
 

@@ -35,6 +35,8 @@ public class ShopTests : GameTest
 		Assert.False(Host.Find("movePanelCoints").activeInHierarchy);
 		Assert.True(Host.Find("movePanelWardrobe").activeInHierarchy);
 		Assert.Equal(1, PlayerPrefs.GetInt(ClassShopScroll.WARDROBE_SELECTED_WAS));
+		Engine.Step(120);
+		Assert.Equal(0f, Host.Find("ward2").transform.position.y, 3);
 		host.Click("butBack");
 		Engine.Step(60);
 		Assert.Equal("Selector", Scene);

@@ -17,7 +17,7 @@ namespace UnityEngine
 		static bool wasHeld;
 		static GameObject mouseDownHit, lastHit;
 		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		static readonly List<Action> queued = new List<Action>();
+		static readonly List<Action> queued = new List<Action>(), afterMouse = new List<Action>();
 		public static bool GetMouseButton(int b) { return held[b]; }
 		public static bool GetKeyDown(KeyCode k) { return keysDown.Contains(k); }
 
@@ -25,9 +25,12 @@ namespace UnityEngine
 		public static void PressKey(KeyCode k) { queued.Add(() => keysDown.Add(k)); }
 		/// <summary>Host: the mouse button goes down or up at the next frame.</summary>
 		public static void SetMouseButton(int b, bool pressed) { queued.Add(() => held[b] = pressed); }
-		internal static void BeginFrame() { foreach (Action a in queued.ToArray()) a(); queued.Clear(); SendMouseEvents(); }
+		/// <summary>Host: runs in the next frame after its OnMouse messages, where the EventSystem's Update handles a press.</summary>
+		public static void AfterMouseEvents(Action a) { afterMouse.Add(a); }
+		internal static void BeginFrame() { Run(queued); SendMouseEvents(); Run(afterMouse); }
+		static void Run(List<Action> actions) { Action[] now = actions.ToArray(); actions.Clear(); foreach (Action a in now) a(); }
 		internal static void EndFrame() { keysDown.Clear(); }
-		internal static void Reset() { EndFrame(); queued.Clear(); Array.Clear(held, 0, 3); mousePosition = Vector3.zero; wasHeld = false; mouseDownHit = lastHit = null; }
+		internal static void Reset() { EndFrame(); queued.Clear(); afterMouse.Clear(); Array.Clear(held, 0, 3); mousePosition = Vector3.zero; wasHeld = false; mouseDownHit = lastHit = null; }
 
 		/// <summary>The nearest enabled collider under the pointer, as the camera's ray finds it: the
 		/// smallest z, then the smallest box.</summary>
