@@ -32,8 +32,8 @@ using System.Collections;
             base.Start();
 
             // The sprite is looked for on the object first, then on a child named "New Sprite",
-            // then on one named "sprite". render can stay null, and the fade and darken coroutines
-            // read render.material without checking it.
+            // then on one named "sprite". render can stay null; the fade and darken coroutines then
+            // change no colour but still wait and end as usual.
             render = GetComponent<SpriteRenderer>();
             if(render== null){
                 Transform child=transform.Find("New Sprite");
@@ -115,13 +115,15 @@ using System.Collections;
 	    public IEnumerator setAlphaFrom0To(float endAlpha,float step){
 		    float curAlpha=0f;
 		    while(curAlpha<=endAlpha){ 
+				if(render!=null){
 				Color curColor=render.material.color;
 				curColor.a=curAlpha;
 				render.material.color=curColor;		            	             	  
+				}
              	yield return new WaitForSeconds(0.03f);
 			    curAlpha+=step; 
 		    }      
-			endActionAlpha0();
+			endActionAlphaFrom0To();
 	    }
    
             public virtual void endActionAlphaFrom0To(){}
@@ -146,9 +148,11 @@ using System.Collections;
 		       // Starting from 1 with step 0.03, the last alpha written is 0.01 after 34 frames,
 		       // about 1 s. It never reaches exactly 0 before the destroy.
 		       while(curAlpha>=0f){ 
+					if(render!=null){
 					Color curColor=render.material.color;
 					curColor.a=curAlpha;
 					render.material.color=curColor;		
+					}
 		            	             	  
              	    yield return new WaitForSeconds(0.03f);
 			        curAlpha-=step; 
@@ -177,20 +181,24 @@ using System.Collections;
 		   // The loop can stop above toEnd, so the colour is forced to exactly toEnd afterwards.
 		   // Alpha is left untouched.
 		   while(col>=toEnd){ 
+				if(render!=null){
 				Color curColor=render.material.color;
 				curColor.b=col;
                 curColor.g=col;
                 curColor.r=col;
 				render.material.color=curColor;		
+				}
 		            	             	  
              	yield return new WaitForSeconds(0.03f);
 			    col-=step; 
 		    }      
+            if(render!=null){
             Color curColor2=render.material.color;
                 curColor2.b=toEnd;
                 curColor2.g=toEnd;
                 curColor2.r=toEnd;
 				render.material.color=curColor2;	
+            }
 			endActionBlack();
              
         }

@@ -344,19 +344,19 @@ public class ClassBaseIconDisaster : ClassBaseGameObject {
 	}
 
 	private void setUnselectByMouse(){
+		setDeactivate();
 		if(soundButtonPlay!=null){
 			soundButtonPlay.play(volumeButton,false,false);
 		}
-		setDeactivate();
 		ClassIconController.IconController.iconUnselected(gameObject);
 		NotificationCenter.getI.postNotification(DISASTER_UNSELECTED,gameObject);
 	}
 
 	private void setStopByMouse(){
+		setDeactivate();
 		if(soundButtonPlay!=null){
 			soundButtonPlay.play(volumeButton,false,false);
 		}
-		setDeactivate();
 	}
 
 	/// <summary>
@@ -366,6 +366,8 @@ public class ClassBaseIconDisaster : ClassBaseGameObject {
 		if(isActivate){
 
 			isActivate=false;
+			// Sounds are stopped first, so the timer-over sound below is heard.
+			stopSounds();
 			ActivatedIcon=null;
 			hideObvodka();
 			// The shared slider is hidden only while it still shows this icon's name, so another
@@ -387,7 +389,6 @@ public class ClassBaseIconDisaster : ClassBaseGameObject {
 					soundTimerOverPlay.play(volumeTimerOver,false,false);
 				}
 			}
-			stopSounds();
 		}
 	}
 

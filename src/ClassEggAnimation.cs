@@ -571,9 +571,9 @@ public class ClassEggAnimation : ClassDestroyObjects
     {
         float totallTime = getAnimLengh( nameAnim );
 
-        // Converts a frame to normalized time assuming frame spacing of 1/length; e.g. length 2 s,
-        // frame 5 gives 0.5*4 = 2, so the result is not limited to 0..1.
-        float animTime = 1f  / totallTime  *  (numFrame - 1 );
+        // Converts a frame to normalized time over the clip's frames; e.g. 2 s at 60 frames a second,
+        // frame 5 gives 4/120. A clip that isn't found starts from its beginning.
+        float animTime = (totallTime > 0) ? 1f  / totallTime  *  (numFrame - 1 ) : 0;
 
         anim.Play( nameAnim , 0 , animTime );
     }
@@ -589,9 +589,9 @@ public class ClassEggAnimation : ClassDestroyObjects
         {
             if (ac.animationClips[i].name == nameAnim  )
             {
-                // If several clips share the name the last wins; no match returns 0, which makes
-                // gotoAndPlay divide by zero.
-                l1 = ac.animationClips[i].length*(1f);
+                // The length in frames. If several clips share the name the last wins; no match
+                // returns 0.
+                l1 = ac.animationClips[i].length*ac.animationClips[i].frameRate;
             }
         }
 

@@ -17,7 +17,7 @@ public class ClassEpidemArea : ClassBaseGameObject
 
 		if (isStartHide == false) 
 		{
-			if (eggParentObjectClass.gameObject != null) 
+			if (eggParentObjectClass != null) 
 			{
 				// Depth is fixed at 6 while x and y track the skeleton.
 				transform.position = new Vector3 (eggParentObjectClass.tSkelet.transform.position.x, eggParentObjectClass.tSkelet.transform.position.y, 6);

@@ -41,7 +41,9 @@ public class ClassFire : ClassBaseGameObject
     {
         if( isStartDestroy == false  &&   other.gameObject.name == "triggerWater" )
         {
-            // Water fades the fire out once; isStartDestroy is never set in this class.
+            // Water fades the fire out once; the flag keeps further water contacts from starting it
+            // again.
+            isStartDestroy = true;
             startAlphaTo0( true , 0.03f );
         }
     }

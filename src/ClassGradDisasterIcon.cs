@@ -80,6 +80,7 @@ public class ClassGradDisasterIcon : ClassBaseIconDisaster {
 		ClassObjGrad.Instance.startHideObj ();
 
 		NotificationCenter.getI.removeCallback (ClassLevelController.EVENT_MOUSE_UP, startListenerMouseDownToStartDisaster);
+		NotificationCenter.getI.removeCallback (ClassLevelController.EVENT_MOUSE_DOWN, mouseDownToStart);
 	}
 
 	void mouseDownToStart(object sender){

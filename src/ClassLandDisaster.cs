@@ -130,8 +130,9 @@ public class ClassLandDisaster : ClassBaseIconDisaster {
             curGround = (GameObject)g;
 
             // Scale is reset to 1 before measuring, so the ratios below are taken from the
-            // marker's unscaled size.
+            // marker's unscaled size; the marker is made active, as an inactive one has no bounds.
             cloneNozh.transform.localScale = new Vector3(1, 1, 0);
+            cloneNozh.SetActive(true);
 
             float yGround = curGround.GetComponent<ClassGroundRazlom>().spriteRender.bounds.extents.y;
             float yXGround = curGround.GetComponent<ClassGroundRazlom>().spriteRender.bounds.extents.x;

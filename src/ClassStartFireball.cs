@@ -15,7 +15,10 @@ public class ClassStartFireball : ClassFingerStart {
 
 	public override void iconUnselected(object sender)
 	{
-		transform.position = startPosition;
+		// A zero start means no move has begun yet, so the editor position is kept.
+		if (!startPosition.Equals (Vector2.zero)) {
+			transform.position = startPosition;
+		}
 		gameObject.SetActive (false);
 	}
 

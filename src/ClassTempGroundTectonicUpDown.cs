@@ -52,7 +52,7 @@ public class ClassTempGroundTectonicUpDown : ClassBaseTempGroundTectonic {
 
 		// With isOffTectonicMoveDown set, the ghost can't go below its start position.
 		if (isOffTectonicMoveDown)
-			limitYDown = transform.position.y;
+			limitYDown = startPosY;
 		else
 		if (objGroundClass.limitTectonicDown != null) {
 			limitYDown = objGroundClass.limitTectonicDown.transform.position.y + height / 2 + delta;

@@ -77,6 +77,11 @@ public class ClassWood : ClassDestroyObjects
 		emissionModule = particle.emission;
 		emissionModuleBlack = particleBlack.emission;
 
+		// Flame emission ramps from 0 to its inspector rate plus 30, smoke to its inspector rate.
+		// They are read here, before any fire changes the rates.
+		maxRate = particle.emission.rate.constant + 30;
+		maxRateBlack = particleBlack.emission.rate.constant;
+
 
 
 	}
@@ -131,11 +136,6 @@ public class ClassWood : ClassDestroyObjects
 
 			if (particle != null) 
 			{
-				// Flame emission ramps from 0 to its inspector rate plus 30, smoke to its
-				// inspector rate.
-				maxRate = particle.emission.rate.constant + 30;
-				maxRateBlack = particleBlack.emission.rate.constant;
-
 				emissionModule.rate = new ParticleSystem.MinMaxCurve(0);
 				emissionModuleBlack.rate = new ParticleSystem.MinMaxCurve(0); 
 

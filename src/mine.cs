@@ -44,7 +44,7 @@ public class ClassUley : ClassBaseGameObject {
 		velocityUley = new Vector3(0f, 5f, 0f);
 		posEndUley = new Vector3 (0f, worldScreenSize.y * 0.7f, 0f);
 
-		StartCoroutine (moveFirst ());
+		StartCoroutine ("moveFirst");
 	}
 
 	public override void removeFirstIfOutOfScreen () {}	
@@ -67,9 +67,8 @@ public class ClassUley : ClassBaseGameObject {
 	}
 
 	public void startBeesFlyToAim(System.Object target) {
-		// StopCoroutine with a new enumerator does not match the running one. The arrival movement
-		// can keep running alongside the bees.
-		StopCoroutine (moveFirst ());
+		// The arrival movement stops here, so the hive stays where the bees leave it.
+		StopCoroutine ("moveFirst");
 		foreach (GameObject g in arrBees) {
 			if (g != null) {
 				g.GetComponent<ClassBee> ().startFlyToAim ((GameObject)target);
@@ -78,7 +77,7 @@ public class ClassUley : ClassBaseGameObject {
 	}
 
 	public void startBeesFlyToHome() {
-		StopCoroutine (moveFirst ());
+		StopCoroutine ("moveFirst");
 		foreach (GameObject g in arrBees) {
 			if (g != null) {
 				g.GetComponent<ClassBee> ().startFlyToHome ();
@@ -89,7 +88,7 @@ public class ClassUley : ClassBaseGameObject {
 	public override void destroy () {
 		isDestroyed = true;
 
-		StopCoroutine (moveFirst ());
+		StopCoroutine ("moveFirst");
 		arrBees = null;
 
 		base.destroy ();
@@ -435,10 +434,10 @@ public class ClassGroundRazlom : ClassGroundSeisma {
 		Vector2 spriteSize = new Vector3 (worldSpriteWidth, worldSpriteHeight, 0);
 		Vector2 textureSize = new Vector3 (tn.width, tn.height);
 
-		// The rect is clamped to the texture size, because Sprite.Create fails on a rect outside
-		// the texture.
-		if (spriteSize.x > textureSize.x) {
-			spriteSize.x = textureSize.x;
+		// The rect is clamped to the texture size past its offset, because Sprite.Create fails on
+		// a rect outside the texture.
+		if (spriteSize.x > textureSize.x - deltaX) {
+			spriteSize.x = textureSize.x - deltaX;
 		}
 		if (spriteSize.y > textureSize.y) {
 			spriteSize.y = textureSize.y;

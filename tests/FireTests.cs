@@ -41,6 +41,9 @@ public class FireTests : GameTest
 		Assert.False(Play.Shown("fireball(Clone)"));
 		Assert.True(Play.Shown("iconBall"));
 		Assert.False(Play.Shown("blow(Clone)"));
+		// The finger never moved, so selecting again shows it where it was placed.
+		host.Click("iconBall");
+		Assert.Equal(new Vector3(0, 1, 0), Host.Find("fingerFireball").transform.position);
 	}
 
 	[Fact]
@@ -96,5 +99,13 @@ public class FireTests : GameTest
 		Assert.False(Host.Find("wood1").GetComponent<ClassWood>().isFireing);
 		host.Run("stay fire wood1");
 		Assert.True(Host.Find("wood1").GetComponent<ClassWood>().isFireing);
+		// Put out in water and lit again, the flame climbs back to its full rate (10 + 30).
+		host.Run("send wood1 inWaterEnter");
+		Engine.Step(40);
+		host.Run("send wood1 inWaterExit");
+		host.Run("enter flyingFire ground");
+		host.Run("stay fireBlow(Clone) wood1");
+		Engine.Step(40);
+		Assert.True(Host.Find("wood1/particleFire").GetComponent<ParticleSystem>().emission.rate.constant >= 40);
 	}
 }

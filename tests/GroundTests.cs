@@ -91,6 +91,8 @@ public class GroundTests : GameTest
 		Engine.Step(5);
 		host.Run("down ground");
 		Assert.True(Host.Find("nozh(Clone)").GetComponent<Renderer>().enabled);
+		// Measured while shown: the knife (1 high) takes the 1-high ground's height.
+		Assert.Equal(1f, Host.Find("nozh(Clone)").transform.localScale.y, 3);
 		host.Run("drag 1 0");
 		Engine.Step(20);
 		Assert.Equal(1f, At("nozh(Clone)").x, 1);

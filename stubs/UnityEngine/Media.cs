@@ -41,7 +41,8 @@ namespace UnityEngine
 			get { if (instance == null) instance = new Material(sharedMaterial); return instance; }
 			set { instance = value; sharedMaterial = value; }
 		}
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.Scale(Extent(), transform.lossyScale)); } }
+		/// <summary>Like Unity, the renderer of an inactive object in the scene has empty bounds.</summary>
+		public Bounds bounds { get { return gameObject.isPrefab || gameObject.activeInHierarchy ? new Bounds(transform.position, Vector3.Scale(Extent(), transform.lossyScale)) : new Bounds(Vector3.zero, Vector3.zero); } }
 		internal virtual Vector3 Extent() { return Vector3.one; }
 	}
 
@@ -88,7 +89,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AnimationClip : Object { public float length = 1f; }
+	public class AnimationClip : Object { public float length = 1f; public float frameRate = 60f; }
 	public class RuntimeAnimatorController : Object { public AnimationClip[] animationClips = new AnimationClip[0]; }
 	public sealed class Animator : Behaviour
 	{
