@@ -100,13 +100,13 @@ public class ClassBaseButton:
 		StopCoroutine (setAlpha0 ());
 	}
 
-	public void startAlphaTo1(bool isDestory = true,float step = 0.08f){
+	public void startAlphaTo1(bool isDestory = false,float step = 0.08f){
 		if (gameObject.activeSelf) {
 			StartCoroutine (setAlpha1(isDestory, step));
 		}
 	}
 
-	public IEnumerator setAlpha1(bool isDestory = true,float step=0.08f){
+	public IEnumerator setAlpha1(bool isDestory = false,float step=0.08f){
 		if (bImage != null) {
 			for (float alpha = 0f; alpha <= 1; alpha += step) {
 				Color c2 = bImage.color;

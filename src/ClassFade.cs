@@ -79,8 +79,8 @@ public class ClassFade : MonoBehaviour
 
         // Clearing the name makes Fade load by index.
         Instance.nameCurLevel = string.Empty;
-        // Records the index previously stored on the fader, not the active scene's.
-        NumLastLevel = Instance.indLevel;
+        // Records the active scene's index, as LoadLevel records its name.
+        NumLastLevel = SceneManager.GetActiveScene().buildIndex;
         Instance.indLevel = indLevel;
         Instance.isNeedStartFading = isNeedStartFading;
         Instance.startFade();

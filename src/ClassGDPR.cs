@@ -35,8 +35,8 @@ public class ClassGDPR : ClassBaseMenuSlider {
 	
 
 	public static string GetValueGDPR(){
-		// Returns "0" when nothing has been stored yet, which matches the value that Yes writes.
-		string resKey = PlayerPrefs.GetString (KEY_GDPR, "0");
+		// Returns "1" when nothing has been stored yet, so no consent is read as no consent.
+		string resKey = PlayerPrefs.GetString (KEY_GDPR, "1");
 		Debug.Log ("ClassGDPR GetValueGDPR=" + resKey);
 		return resKey;
 	}

@@ -86,6 +86,7 @@ public class ClassIconSliderRemoveads : ClassIconButSliderShop {
 		this.gameObject.SetActive(true);
 		textFieldValueCost.text = cost;
 		imageBuy.SetActive(true);
+		butFon.interactable = true;
 		isLocked = false;
 		Color colorArea = imageNoAds.GetComponent<CanvasRenderer>().GetComponent<Image>().color;
 		colorArea.a = 1f;

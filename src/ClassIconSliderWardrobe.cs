@@ -174,7 +174,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
     }
 
     private void closeYesNo(object sender = null) {
-        NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_OK, closeYesNo);
+        NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_CLOSE, closeYesNo);
         NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_OK, okYesNo);
         NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_OK, okYesNoNoMoney);
         return;
@@ -213,7 +213,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
     }
 
     private void OnDestroy() {
-        NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_OK, closeYesNo);
+        NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_CLOSE, closeYesNo);
         NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_OK, okYesNo);
         NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_OK, okYesNoNoMoney);
         ArrIconSliderWardrobe.Remove(this);

@@ -326,8 +326,8 @@ public class ClassLevelController : ClassBaseGameObject
         controllerIconDisasters.GetComponent<ClassIconController>().stopAllDisastersIfLevelPassed();
         ClassSliderYesNoMain.ShowPicNoBreakGood();
 
-        // Subscribed only here and removed on the first close, so the level is reset once for each
-        // popup.
+        // Subscribed only here and removed on the first close or in destroy, so the level is reset
+        // once for each popup.
         NotificationCenter.getI.addCallback(ClassSliderYesNo.SliderYesNo_CLICK_CLOSE, closeYesNo);
     }
 
@@ -405,6 +405,8 @@ public class ClassLevelController : ClassBaseGameObject
     public void levelPassed(int isNoSkip = 1)
     {
         isLevelPassed = true;
+        // A win ends the run of resets that the skip offer counts.
+        CountReset = 0;
 
         if (corotWaitLevelLose != null)
         {
@@ -602,6 +604,7 @@ public class ClassLevelController : ClassBaseGameObject
         NotificationCenter.getI.removeCallback(ClassIconController.DISASTERS_COUNT_OVER, disastersCountOver);
         NotificationCenter.getI.removeCallback(ClassIconController.DISASTER_ACTION_FINISHED, disasterActionFinished);
         NotificationCenter.getI.removeCallback(ClassBaseIconDisaster.DISASTER_START, wakeUpObjects);
+        NotificationCenter.getI.removeCallback(ClassSliderYesNo.SliderYesNo_CLICK_CLOSE, closeYesNo);
         Egg.CountAngryEggsOnLevel = 0;
         ResetLevelObjectsStatic();
         LevelController = null;

@@ -63,16 +63,13 @@ public class ClassLevelMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits one fixed step before looking up the timer text under Canvas/timer. The timer starts
-    /// hidden.
+    /// Waits one fixed step before setting up the buttons for the level.
     /// </summary>
     IEnumerator waitStart()
     {
         yield return new WaitForFixedUpdate();
 
         m_Instance = this;
-        textTimerDisaster = m_Instance.transform.Find("Canvas").Find("timer").GetComponent<Text>();
-        HideDisasterTimer();
         //уровень начинается без скипов и реклам
         if (ClassLevelController.NumLevel < 3)
         {
@@ -100,9 +97,15 @@ public class ClassLevelMenu : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Looks up the timer text under Canvas/timer, so the static timer calls work at once. The
+    /// timer starts hidden.
+    /// </summary>
     private void Awake()
     {
         m_Instance = this;
+        textTimerDisaster = m_Instance.transform.Find("Canvas").Find("timer").GetComponent<Text>();
+        HideDisasterTimer();
     }
 
     public void onClickPause()

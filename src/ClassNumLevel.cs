@@ -10,7 +10,7 @@ public class ClassNumLevel:MonoBehaviour {
 	void Start () {
 		// Level 1 never shows the banner and never registers the callback.
 		if(ClassLevelController.NumLevel>1) {
-			StartCoroutine(waitBeforHideNumLevel());
+			StartCoroutine("waitBeforHideNumLevel");
 			NotificationCenter.getI.addCallback(ClassBaseIconDisaster.DISASTER_SELECTED, startAlpha0);
 		} else {
 			gameObject.SetActive(false);
@@ -31,7 +31,7 @@ public class ClassNumLevel:MonoBehaviour {
 	/// </summary>
 	public void startAlpha0(UnityEngine.Object sender=null) {
 		NotificationCenter.getI.removeCallback(ClassBaseIconDisaster.DISASTER_SELECTED, startAlpha0);
-		StopCoroutine(waitBeforHideNumLevel());
+		StopCoroutine("waitBeforHideNumLevel");
 		Hashtable hash = new Hashtable();
 		// Moves to 1.33 times the current y, so a banner at y = 0 does not move at all.
 		hash.Add("position", new Vector3(transform.position.x, transform.position.y*1.33f, transform.position.z));
@@ -49,6 +49,6 @@ public class ClassNumLevel:MonoBehaviour {
 	}
 	void OnDestroy() {
 		NotificationCenter.getI.removeCallback(ClassBaseIconDisaster.DISASTER_SELECTED, startAlpha0);
-		StopCoroutine(waitBeforHideNumLevel());
+		StopCoroutine("waitBeforHideNumLevel");
 	}
 }

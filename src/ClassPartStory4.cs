@@ -38,14 +38,13 @@ public class ClassPartStory4 : ClassBasePartStory {
 		hash.Add("easetype", easeType);
 		hash.Add("oncomplete", "stopedInHome");
 		iTween.ScaleTo (gameObject, hash);
-		StartCoroutine (setAlphaFrom0To1 ());
+		StartCoroutine ("setAlphaFrom0To1");
 	}
 	public override void createFinish() {
 		print ("ClassPartStory4 createFinish");
 		base.createFinish ();
-		// StopCoroutine on a new enumerator does not stop the running fade, which is why alpha is
-		// forced to 1 afterwards.
-		StopCoroutine (setAlphaFrom0To1 ());
+		// The running fade is stopped, then alpha is forced to 1.
+		StopCoroutine ("setAlphaFrom0To1");
 		transform.localScale = new Vector3 (1, 1, 1);
 		cr.SetAlpha (1);
 	}

@@ -157,8 +157,7 @@ public class ClassSliderCompleteLevel : ClassSliderPause {
 	}
 
 	public override void clickWardrobe() {
-		// This sends the reset action tag, so the wardrobe button restarts the level.
-		nameButtonClick = CLICK_RESET;
+		nameButtonClick = CLICK_SHOP_WARD;
 		goAfterAds ();
 	}
 

@@ -18,7 +18,8 @@ public class ClassSliderYesNoMain : MonoBehaviour {
 			SliderYesNoMain = obj.GetComponent<ClassSliderYesNoMain> ();
 		}
 		SliderYesNoMain.setText (text, isShowOk, isShowClose, isStartWithMove, fontSize);
-		// Zero or negative means no automatic close.
+		// A new message drops the last one's timer. Zero or negative means no automatic close.
+		SliderYesNoMain.StopCoroutine ("waitClose");
 		if (timeWaitToClose > 0) {
 			SliderYesNoMain.startAutimaticClose (timeWaitToClose);
 		}

@@ -100,6 +100,14 @@ public class LevelTests : GameTest
 		host.Click("butSelector");
 		Engine.Step(60);
 		Assert.Equal("Selector", Scene);
+
+		host.Run("load 3");
+		Engine.Step(60);
+		WinLevel();
+		host.Click("sliderCompleteLevel(Clone)/PanelMove/butWardrobe");
+		Engine.Step(60);
+		Assert.Equal("Shop", Scene);
+		Assert.Equal(ClassShopScroll.WARDROBE, PlayerPrefs.GetString(ClassShopScroll.PREFS_NAME_OPEN));
 	}
 
 	[Fact]

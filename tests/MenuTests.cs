@@ -175,6 +175,7 @@ public class MenuTests : GameTest
 		host.Click("butPolicyGoogle");
 		host.Click("butPolicyStudio");
 		Assert.Equal(2, Application.OpenedUrls.Count);
+		Assert.Equal("1", ClassGDPR.GetValueGDPR());
 		host.Click("sliderGDRP(Clone)/PanelMove/butOk");
 		Engine.Step(60);
 		Assert.Equal("0", ClassGDPR.GetValueGDPR());
