@@ -81,9 +81,9 @@ using System.Collections;
         /// scale actually changes, so a repeated call sends nothing.
         /// </summary>
         public static void SetPauseResumeGameToAll(bool isPause){
-            int isNewTimeScale=(isPause)?0:1;
-            if(Time.timeScale!=isNewTimeScale){
-                Time.timeScale=isNewTimeScale;
+            int newTimeScale=(isPause)?0:1;
+            if(Time.timeScale!=newTimeScale){
+                Time.timeScale=newTimeScale;
                 Object[] arr =FindObjectsOfType(typeof(GameObject));
                 foreach(GameObject objGame in arr){
                     // Every GameObject in the scene gets the message. Objects without a receiver

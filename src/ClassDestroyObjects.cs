@@ -125,7 +125,7 @@ using System.Collections;
         public  virtual void startBlowAndDesroy(float kForce=1){
             isDestroyStart=true;
             if(blow!=null){
-                 GameObject newBlow=Instantiate(blow,transform.position,Quaternion.identity)as GameObject;
+                 GameObject newBlow=Instantiate(blow,transform.position,Quaternion.identity);
                  newBlow.GetComponent<ClassBlow>().parentObj=gameObject;
                  newBlow.GetComponent<ClassBlow>().kForce=kForce;
                  newBlow.GetComponent<ClassBlow>().kRadius=kRadiusBlow;
@@ -172,12 +172,12 @@ using System.Collections;
                 if(isDestroyNow){
                     setDamageFromCollision(collision,9999);
                 }else{  
-                    var isForceCollide=getForceCollideObject(collision);
+                    var forceCollide=getForceCollideObject(collision);
                      
-                    if(isForceCollide>=impactToDestroy){ 
-                         setDamageFromCollision(collision,isForceCollide);
-                    }else if(isForceCollide>=impactToCrack && !isCrakStart){
-                         setCrackFromCollision(collision,isForceCollide);
+                    if(forceCollide>=impactToDestroy){ 
+                         setDamageFromCollision(collision,forceCollide);
+                    }else if(forceCollide>=impactToCrack && !isCrakStart){
+                         setCrackFromCollision(collision,forceCollide);
                     }
                 } 
             }
@@ -189,7 +189,7 @@ using System.Collections;
         /// </summary>
         public virtual void setCrackFromCollision(Collision2D collision,float force){
             if(picCrak!=null && !isCrakStart){
-                ((render as SpriteRenderer)).sprite=picCrak;
+                (render as SpriteRenderer).sprite=picCrak;
                 impactToDestroy=impactToDestroy/2;
                 isWaitAfterCrack=true;
                 Invoke("waitAfterCrack",1f);
@@ -224,8 +224,7 @@ using System.Collections;
 	    public virtual void createOskoloks(){
             isDestroyStart=true; 
             if(oskolki!=null){    
-                Quaternion rot = transform.rotation; 
-                GameObject osk=Instantiate(oskolki,transform.position,rot)as GameObject; 
+                GameObject osk=Instantiate(oskolki,transform.position,transform.rotation); 
                 osk.transform.localScale=transform.localScale;
                 var classOsk=osk.GetComponent<ClassOskolkiMasloAll>();
                 if(classOsk!=null){ 
@@ -250,8 +249,7 @@ using System.Collections;
         }
 		public virtual float getForceCollideObject(Collision2D collision){
 			// Force is the squared relative speed times 10, so a speed of 3 gives 90.
-			float force=collision.relativeVelocity.sqrMagnitude*10;
-			return force;
+			return collision.relativeVelocity.sqrMagnitude*10;
 		}
 		
 		

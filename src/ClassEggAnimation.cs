@@ -74,8 +74,6 @@ public class ClassEggAnimation : ClassDestroyObjects
     private int timeAfterBol;
 
 
-    private int q;
-
 
     /// <summary>
     /// счетчик длительности анимации
@@ -380,7 +378,7 @@ public class ClassEggAnimation : ClassDestroyObjects
 
         nameAnimPlaing = nameAnim;
                 
-        ((Behaviour)anim).enabled = true;
+        anim.enabled = true;
         
 
         anim.Play( nameAnim  );
@@ -549,7 +547,7 @@ public class ClassEggAnimation : ClassDestroyObjects
                     {                        
                         if (UnityEngine.Random.Range(1, 10 ) > 5 )
                         {
-                            playAnim( "eggAnimStat" );
+                            playAnim( EggAnimStat );
                         }
                         else
                         {
@@ -583,7 +581,7 @@ public class ClassEggAnimation : ClassDestroyObjects
     {
         RuntimeAnimatorController ac = anim.runtimeAnimatorController;
 
-        float l1 = 0;
+        float length = 0;
 
         for (int i = 0; i < ac.animationClips.Length; i++)
         {
@@ -591,11 +589,11 @@ public class ClassEggAnimation : ClassDestroyObjects
             {
                 // The length in frames. If several clips share the name the last wins; no match
                 // returns 0.
-                l1 = ac.animationClips[i].length*ac.animationClips[i].frameRate;
+                length = ac.animationClips[i].length*ac.animationClips[i].frameRate;
             }
         }
 
-        return l1;
+        return length;
     }
 
 

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class ClassEggGlaza : ClassPartEgg
 {
-    private static int Ii = 1;
-
 
     /// <summary>
     /// is fixed frame for movie clip
@@ -24,7 +22,7 @@ public class ClassEggGlaza : ClassPartEgg
 
         base.Start();
 
-        // istart fixed frame
+        // start on the fixed frame
         if( numFixedFramee > -1 )
         {
             gotoAndStop( nameAnim , numFixedFramee );
@@ -46,7 +44,6 @@ public class ClassEggGlaza : ClassPartEgg
         // values pass through unchanged.
         switch (numFrame)
         {
-            // instead
             case 6:
             case 11:
             case 16:
@@ -57,7 +54,6 @@ public class ClassEggGlaza : ClassPartEgg
 
                 break;
 
-            // instead
             case 7:
             case 12:
             case 17:
@@ -68,7 +64,6 @@ public class ClassEggGlaza : ClassPartEgg
 
                 break;
 
-            // instead
             case 8:
             case 13:
             case 18:
@@ -79,7 +74,6 @@ public class ClassEggGlaza : ClassPartEgg
 
                 break;
 
-            // instead
             case 9:
             case 14:
             case 19:
@@ -90,7 +84,6 @@ public class ClassEggGlaza : ClassPartEgg
 
                 break;
 
-            // instead
             case 10:
             case 15:
             case 20:

@@ -21,7 +21,7 @@ public class ClassEggRot : ClassPartEgg
 
         base.Start();
 
-        // istart fixed frame
+        // start on the fixed frame
         if (numFixedFrame > -1)
         {
             gotoAndStop(nameAnim, numFixedFrame);
@@ -41,7 +41,6 @@ public class ClassEggRot : ClassPartEgg
         // Same fold as the eyes: frames 6..30 map onto 1..5 in steps of five, others unchanged.
         switch (numFrame)
         {
-            // instead
             case 6:
             case 11:
             case 16:
@@ -52,7 +51,6 @@ public class ClassEggRot : ClassPartEgg
 
                 break;
 
-            // instead
             case 7:
             case 12:
             case 17:
@@ -63,7 +61,6 @@ public class ClassEggRot : ClassPartEgg
 
                 break;
 
-            // instead
             case 8:
             case 13:
             case 18:
@@ -74,7 +71,6 @@ public class ClassEggRot : ClassPartEgg
 
                 break;
 
-            // instead
             case 9:
             case 14:
             case 19:
@@ -85,7 +81,6 @@ public class ClassEggRot : ClassPartEgg
 
                 break;
 
-            // instead
             case 10:
             case 15:
             case 20:

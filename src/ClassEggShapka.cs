@@ -14,11 +14,6 @@ public class ClassEggShapka : ClassPartEgg
     public int numFixedFramee = -1;
 
 
-    /// <summary>
-    /// Static and not used in this class.
-    /// </summary>
-    private static int Ii;
-
 
 	// Use this for initialization
     public override void Start()
@@ -27,7 +22,7 @@ public class ClassEggShapka : ClassPartEgg
 
         base.Start();
 
-        // istart fixed frame
+        // start on the fixed frame
         if (numFixedFramee > -1)
         {
             gotoAndStop(nameAnim, numFixedFramee);

@@ -120,28 +120,28 @@ public class ClassGlass : ClassDestroyObjects
 
 	public override float getForceCollideObject(Collision2D collision)
 	{
-		float returned = base.getForceCollideObject (collision);
+		float force = base.getForceCollideObject (collision);
 
 		// Each tag scales the base force by its own factor; for example a stone hit of force 3
 		// becomes 3 * 5 = 15, enough to reach the default destroy threshold.
 		if (collision.gameObject.tag == "ship") 
 		{
-			returned *= this.breakShip;
+			force *= this.breakShip;
 		}
 		if (collision.gameObject.tag == "egg")
 		{
-			returned *= this.breakEgg;
+			force *= this.breakEgg;
 		}		
 		if (collision.gameObject.tag == "stone")
 		{
-			returned *= this.breakStone;
+			force *= this.breakStone;
 		}
 		if (collision.gameObject.tag == "ground")
 		{
-			returned *= this.breakGround;
+			force *= this.breakGround;
 		}
 
-		return returned;
+		return force;
 	}
 
 

@@ -151,7 +151,7 @@ public class ClassLevelController : ClassBaseGameObject
         {
             yield return new WaitForFixedUpdate();
         }
-        GameObject go = (GameObject)Instantiate(Resources.Load("sliderRate"));
+        Instantiate(Resources.Load("sliderRate"));
     }
 
     private void Awake()
@@ -428,25 +428,21 @@ public class ClassLevelController : ClassBaseGameObject
             ClassScores.SaveCurScores(NumLevel);
         }
         
-        int isGamePassed = PlayerPrefs.GetInt(ClassLevelController.GamePassed);
-        int temp = NumLevel + 1;
+        int nextLevel = NumLevel + 1;
         //Если следующий уровень не открыт
-        if (PlayerPrefs.GetInt(ClassIconLevel.OpenLevel + temp) == 0)
+        if (PlayerPrefs.GetInt(ClassIconLevel.OpenLevel + nextLevel) == 0)
         {
-            PlayerPrefs.SetInt(ClassIconLevel.NumLevelReadyForOpen, NumLevel + 1);
+            PlayerPrefs.SetInt(ClassIconLevel.NumLevelReadyForOpen, nextLevel);
         }
         else
         {
             if (NumLevel != ClassFlags.CountLevels)
             {
-                PlayerPrefs.SetInt(ClassIconLevel.NumCurrentLevel, temp);
+                PlayerPrefs.SetInt(ClassIconLevel.NumCurrentLevel, nextLevel);
             }
         }
 
         ClassScores.StopScores();
-
-        bool isClickRate = PlayerPrefs.GetInt(ClassLinks.SHARE_CLICK_RATE) == 1;
-        int loadCount = ClassPreloader.GetCountGameLoadedForRate();
     }
 
     private void ShowSliderCompleteLevel()

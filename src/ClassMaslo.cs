@@ -31,7 +31,7 @@ public class ClassMaslo : ClassDestroyObjects
 	{
 		base.createOskoloks ();
 
-		GameObject Oand = (GameObject)Object.Instantiate (fire, transform.position, Quaternion.identity);
+		GameObject newFire = Instantiate (fire, transform.position, Quaternion.identity);
 
 		BoxCollider2D coll = GetComponent<BoxCollider2D>();
 
@@ -46,14 +46,14 @@ public class ClassMaslo : ClassDestroyObjects
 			// sits on top.
 			posY = this.transform.position.y + coll.size.y / 2;
 
-			Oand.transform.position = new Vector3(posX, posY, 0);
+			newFire.transform.position = new Vector3(posX, posY, 0);
 		} 
 		else 
 		{
 			// Uses the position saved in Start, so the fire appears where the container first
 			// stood even if it has moved.
 			posY = startPos.y + coll.size.y / 2;
-			Oand.transform.position = new Vector3(startPos.x, posY, 0);
+			newFire.transform.position = new Vector3(startPos.x, posY, 0);
 		}
 	}
 

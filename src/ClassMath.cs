@@ -6,13 +6,13 @@ public class ClassMath : MonoBehaviour
 
 
     /// <summary>
-    /// Orthographic size from the aspect ratio, clamped to the constant range; with a minimum of 5
-    /// on a 16:9 landscape screen, 10/1.78 gives 5.6.
+    /// Orthographic size from the aspect ratio, clamped to the constant range; with the minimum of
+    /// 3.5 on a 16:9 landscape screen, 7/1.78 gives 3.94.
     /// </summary>
     public static float GetSizeForCamera()
     {
-        float a = (2.0f * ClassConstants.MIN_SIZE_CAMERA) / ((float)Screen.width / (float)Screen.height);
-        return Mathf.Clamp(a, ClassConstants.MIN_SIZE_CAMERA, ClassConstants.MAX_SIZE_CAMERA);
+        float size = (2.0f * ClassConstants.MIN_SIZE_CAMERA) / ((float)Screen.width / Screen.height);
+        return Mathf.Clamp(size, ClassConstants.MIN_SIZE_CAMERA, ClassConstants.MAX_SIZE_CAMERA);
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ public class ClassOskolok : ClassDynamicObjects
 		/// Shared counter that cycles the impulse direction through left, up and right over
 		/// successive shards.
 		/// </summary>
-		private static int U = 0; //0 вверх , 1 в лево , 2 в право
+		private static int GeneralCoursImpuls = 0; //0 влево, 1 вверх, 2 вправо
 		
 		
 		private int coursRotate;
@@ -50,17 +50,17 @@ public class ClassOskolok : ClassDynamicObjects
 				body.AddTorque(angular);
 				
 				Vector3 vec = Vector3.left;
-				if(U == 1){
+				if(GeneralCoursImpuls == 1){
 						vec = Vector3.up;
 				}
 				
-				if(U == 2){
+				if(GeneralCoursImpuls == 2){
 						vec = Vector3.right;
 				}
 				
 				// Moves the shared counter on, wrapping from 2 back to 0.
-				if(++U > 2){
-						U = 0;
+				if(++GeneralCoursImpuls > 2){
+						GeneralCoursImpuls = 0;
 				}
 				
 				vec = vec * UnityEngine.Random.Range(minZnach, maxZnach );

@@ -22,7 +22,7 @@ public class ClassPartEgg : ClassBaseAnimation
 			
 				// The frame is applied one physics step after Start, once the parent has been set
 				// up.
-				StartCoroutine (setAllDynamicSleep ());
+				StartCoroutine (waitAndSetNeedFrame ());
 				
 		}
 		
@@ -31,7 +31,7 @@ public class ClassPartEgg : ClassBaseAnimation
 			
 		}
 		
-		private IEnumerator setAllDynamicSleep ()
+		private IEnumerator waitAndSetNeedFrame ()
 		{
 				yield return new WaitForFixedUpdate ();
 				setNeedFrame ();
@@ -94,7 +94,7 @@ public class ClassPartEgg : ClassBaseAnimation
 						num = 26;
 				}		
 
-				GameObject go = transform.parent.transform.gameObject;
+				GameObject go = transform.parent.gameObject;
 				ClassEggAnimation anim = go.GetComponent<ClassEggAnimation> ();
 						
 				// Offset inside the block: for KING with numID 3 the frame is 6 + 3 - 1 = 8.

@@ -62,7 +62,7 @@ public class ClassStaticObjects : ClassBaseGameObject
 			{
 				// Pushes away from the blast point; the push grows with distance, so far bodies
 				// get a larger impulse than near ones.
-				Vector2 direction = (Vector2)transform.position;
+				Vector2 direction = transform.position;
 
 				// Scaling by mass gives the same velocity change for light and heavy bodies.
 				float impForce = 5 * body.mass * kForce * koefImpFromBlow; 

@@ -10,13 +10,13 @@ public class ClassStoneOnBlow : ClassStone
 			Vector2 pos = transform.position;
 			// Impulse scales with distance from the blast, mass, kForce and koefImpFromBlow; at 1
 			// m with mass 2 and both factors 1 it is 10.
-			float fff = 5.0f * body.mass * kForce * koefImpFromBlow;
-			vv = new Vector2 ((pos.x - posBlow.x) * fff, (pos.y - posBlow.y) * fff);
+			float impForce = 5.0f * body.mass * kForce * koefImpFromBlow;
+			impulse = new Vector2 ((pos.x - posBlow.x) * impForce, (pos.y - posBlow.y) * impForce);
 			StartCoroutine (startBlow ());
 		}
 	}
 
-	Vector2 vv;
+	Vector2 impulse;
 
 	IEnumerator startBlow()
 	{
@@ -24,6 +24,6 @@ public class ClassStoneOnBlow : ClassStone
 		yield return new WaitForFixedUpdate();
 		yield return new WaitForFixedUpdate();
 		yield return new WaitForFixedUpdate();
-		body.AddForce (vv, ForceMode2D.Impulse);
+		body.AddForce (impulse, ForceMode2D.Impulse);
 	}
 }

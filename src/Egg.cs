@@ -21,7 +21,7 @@ public class Egg : EggEpidem {
     public static ArrayList ArrEggsBad = new ArrayList();
     public static string EGG_MOUSE_DOWN = "EGG_MOUSE_DOWN";
     public static string EGG_MOUSE_UP = "EGG_MOUSE_UP";
-    private static List<Egg> ArrAllEgs = new List<Egg>();
+    private static List<Egg> ArrAllEggs = new List<Egg>();
     public float baseImpactToCrack = 5f;
     public float baseImpactToDestroy = 10f;
     private int currentCountBeeTouch;
@@ -104,7 +104,7 @@ public class Egg : EggEpidem {
         NotificationCenter.getI.addCallback(ClassLevelController.EVENT_MOUSE_DOWN, mouseDown);
         NotificationCenter.getI.addCallback(ClassLevelController.EVENT_MOUSE_UP, mouseUp);
 
-        ArrAllEgs.Add(this);
+        ArrAllEggs.Add(this);
 	}
 
 	public override void onFireBlow(ClassBlowFire classObjfireBlow) {
@@ -190,7 +190,7 @@ public class Egg : EggEpidem {
     public static void TestMouseNeast(bool isWasDown){
         float mDist = float.MaxValue;
         Egg minEgg = null;
-        foreach (Egg item in ArrAllEgs){
+        foreach (Egg item in ArrAllEggs){
             if (item.isMouseEvent){
                 float itemDist = item.distMouse;
                 if (itemDist < mDist){
@@ -211,7 +211,7 @@ public class Egg : EggEpidem {
 
         // On release every egg's flags are reset, so a press cannot carry over to the next click.
         if (!isWasDown){
-            foreach (Egg item in ArrAllEgs){
+            foreach (Egg item in ArrAllEggs){
                 item.isMouseEvent = false;
                 item.isMousePress = false;
             }
@@ -275,7 +275,7 @@ public class Egg : EggEpidem {
         if (angularVelocityAbsolute < 120f){
             body.angularVelocity = 130 * ClassIconController.coursVeter * kVeter * 1.25f;
         }else if (angularVelocityAbsolute > 230f){
-            body.angularVelocity = (float) (230 * ClassIconController.coursVeter);
+            body.angularVelocity = 230 * ClassIconController.coursVeter;
         }
 	}
 
@@ -382,9 +382,9 @@ public class Egg : EggEpidem {
 	/// </summary>
 	private IEnumerator dieInWater() {
         int countChildMass = transform.childCount;
-        float il = 1f;
+        float alpha = 1f;
         SpriteRenderer curSprite = null;
-        while (il >= -0.02f){
+        while (alpha >= -0.02f){
             for (int i = 0; i < countChildMass; i++) {		
                 GameObject parent = transform.GetChild(i).gameObject;
                 if (parent.tag == "partEgg"){ // Глаза и телоа					
@@ -399,12 +399,12 @@ public class Egg : EggEpidem {
                     if (curSprite != null){
                         ClassLevelController.LevelController.resetTimeWaitLose(); // Вешмаем таймер на проигрыш, если яйцо и так погибло
                         Color cr = curSprite.material.color;
-                        cr.a = il;
+                        cr.a = alpha;
                         curSprite.material.color = cr;
                     }
                 }
             }
-            il-= 0.05f;
+            alpha-= 0.05f;
             yield return new WaitForSeconds(0.05f);
         }
         // The dead body stays on the level but heavier, without drag, and no longer breaks from
@@ -616,7 +616,7 @@ public class Egg : EggEpidem {
         isStartDie = true;
 
         ArrEggsBad.Remove(this);
-        ArrAllEgs.Remove(this);
+        ArrAllEggs.Remove(this);
         base.destroy();
     }
 }
