@@ -2,7 +2,7 @@ using UnityEngine;
 /// <summary>
 /// Adds nothing to EggEpidem; it exists as its own component type.
 /// </summary>
-public class ClassСс :EggEpidem{
+public class ClassCc :EggEpidem{
 
 
 }
