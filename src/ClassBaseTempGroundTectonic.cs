@@ -40,33 +40,31 @@ public class ClassBaseTempGroundTectonic : ClassBaseGameObject {
 		Vector2 coord4 = new Vector2(posGround.x + width / 2.0f, posGround.y - height / 2.0f);
 
 		float startX = coord.x + add * 0.75f;
-		GameObject newObj, newObj2;
 		// Each pass puts one dash on the top edge and one on the bottom edge, stopping half a dash
 		// before the right edge.
 		for(float x = startX; x < coord3.x - widthPic / 2.0f; x += (widthPic + add)){
-			newObj  = Instantiate(shtrih, new Vector2(x, coord.y), Quaternion.identity, gameObject.transform) as GameObject;
-			newObj2 = Instantiate(shtrih, new Vector2(x, coord2.y), Quaternion.identity, gameObject.transform) as GameObject;
+			Instantiate(shtrih, new Vector2(x, coord.y), Quaternion.identity, gameObject.transform);
+			Instantiate(shtrih, new Vector2(x, coord2.y), Quaternion.identity, gameObject.transform);
 		}
 
 		// Half-scale dashes close the right end of the top and bottom rows.
-		GameObject newObjAngle11 = Instantiate(shtrih, new Vector2(coord3.x - add * 0.25f, coord.y), Quaternion.identity, gameObject.transform) as GameObject;
+		GameObject newObjAngle11 = Instantiate(shtrih, new Vector2(coord3.x - add * 0.25f, coord.y), Quaternion.identity, gameObject.transform);
 		    newObjAngle11.transform.localScale = new Vector2(1/2.0f, 1);
-		GameObject newObjAngle22 = Instantiate(shtrih, new Vector2(coord3.x - add * 0.25f, coord2.y), Quaternion.identity, gameObject.transform) as GameObject;
+		GameObject newObjAngle22 = Instantiate(shtrih, new Vector2(coord3.x - add * 0.25f, coord2.y), Quaternion.identity, gameObject.transform);
 		    newObjAngle22.transform.localScale = new Vector2(1/2.0f, 1);
 
 
 		float startY = coord.y - add * 0.75f;
-		GameObject newObj3, newObj4;
 		// Side dashes are turned 90 degrees and run downward from the top, stopping half a dash
 		// above the bottom.
 		for(float y = startY; y > coord2.y + widthPic / 2.0f; y -= (widthPic + add)){
-			newObj3 = Instantiate(shtrih, new Vector2(coord.x, y), Quaternion.Euler(0,0, 90), gameObject.transform) as GameObject;
-			newObj4 = Instantiate(shtrih, new Vector2(coord3.x, y), Quaternion.Euler(0,0, 90), gameObject.transform) as GameObject;
+			Instantiate(shtrih, new Vector2(coord.x, y), Quaternion.Euler(0,0, 90), gameObject.transform);
+			Instantiate(shtrih, new Vector2(coord3.x, y), Quaternion.Euler(0,0, 90), gameObject.transform);
 		}
 
-		GameObject newObjAngle33 = Instantiate(shtrih, new Vector2(coord2.x, coord2.y + add * 0.25f), Quaternion.Euler(0,0, 90), gameObject.transform) as GameObject;
+		GameObject newObjAngle33 = Instantiate(shtrih, new Vector2(coord2.x, coord2.y + add * 0.25f), Quaternion.Euler(0,0, 90), gameObject.transform);
 		    newObjAngle33.transform.localScale = new Vector2(1/2f, 1);
-		GameObject newObjAngle44 = Instantiate(shtrih, new Vector2(coord4.x, coord4.y + add * 0.25f), Quaternion.Euler(0,0, 90), gameObject.transform) as GameObject;
+		GameObject newObjAngle44 = Instantiate(shtrih, new Vector2(coord4.x, coord4.y + add * 0.25f), Quaternion.Euler(0,0, 90), gameObject.transform);
 		    newObjAngle44.transform.localScale = new Vector2(1/2f, 1);
 	}
 }

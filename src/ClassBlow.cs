@@ -29,7 +29,7 @@ public class ClassBlow : MonoBehaviour {
 			parentObj.SendMessage ("OnMiddleAnimation", SendMessageOptions.DontRequireReceiver);
 		}
 		if (prefabBoom != null) {
-			GameObject newBoom = Instantiate (prefabBoom, transform.position, Quaternion.identity) as GameObject;
+			GameObject newBoom = Instantiate (prefabBoom, transform.position, Quaternion.identity);
 			ClassBoom boom = newBoom.GetComponent<ClassBoom> ();
 			boom.createParts (densityParts, radiusBoom * kRadius);
 			boom.startBoom (parentObj, kForce, transform.position);

@@ -45,7 +45,7 @@ public class ClassBoom : MonoBehaviour {
 			float scale = Random.Range(0.1f, 0.8f);
 			float angl = Random.Range(0, 360);
 
-			GameObject partGo = Instantiate(prefabPartGo, transform.position, Quaternion.identity, gameObject.transform) as GameObject;
+			GameObject partGo = Instantiate(prefabPartGo, transform.position, Quaternion.identity, gameObject.transform);
 			partGo.transform.Rotate(Vector3.forward * angl);
 			partGo.transform.localScale = new Vector3(scale, scale, scale);
 		}

@@ -68,7 +68,7 @@ public class ClassFireBall : ClassBaseGameObject {
 		}
 		isDestroyStart = true;
 		if (blow != null) {
-			GameObject newBlow = Instantiate (blow, transform.position, Quaternion.identity) as GameObject;
+			GameObject newBlow = Instantiate (blow, transform.position, Quaternion.identity);
 			newBlow.GetComponent<ClassBlow> ().parentObj = gameObject;
 			newBlow.GetComponent<ClassBlow> ().kForce = kForce;
 			newBlow.GetComponent<ClassBlow> ().kRadius = kRadiusBlow;

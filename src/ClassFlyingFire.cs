@@ -130,7 +130,7 @@ public class ClassFlyingFire : ClassDynamicObjects {
 
 	private void makeBlow(){
 		isStartBlow = true;
-		GameObject obj = Instantiate (fireBlow, transform.position, Quaternion.identity) as GameObject;
+		Instantiate (fireBlow, transform.position, Quaternion.identity);
 
 		// Removing body and collider stops the debris from moving or triggering again during the
 		// fade.

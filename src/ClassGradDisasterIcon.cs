@@ -22,7 +22,7 @@ public class ClassGradDisasterIcon : ClassBaseIconDisaster {
 	/// 0.
 	/// </summary>
 	int[] arrRndX = new int[]{71,39,56,14,80,79,58,19,3,38,16,39,2,30,48,46,22,62,16,29,68,12,6,42,42, 34,7,18,53,36,29,9,46,21,21,18,48,24,28,48,8,15,44,36,31,4,27,34,27,11,11,25,2,28,10,15,23,30,21, 26,25,18,2,4,0,21,0,3,2,1,7,12,15,1,14,2,6,1,9,2,8,6,4,0,4,2,1,1,0};
-	int n= -1;
+	int indRndX= -1;
 
 	public bool isRandomGrad = true;
 
@@ -157,8 +157,8 @@ public class ClassGradDisasterIcon : ClassBaseIconDisaster {
 					} else {
 						// The sequence index is never reset, so after the sequence runs out every
 						// stone uses slot 0.
-						if (++n < arrRndX.Length) {
-							posX = arrRndX [n];    
+						if (++indRndX < arrRndX.Length) {
+							posX = arrRndX [indRndX];    
 						} else {
 							posX = 0;
 						}
@@ -172,7 +172,7 @@ public class ClassGradDisasterIcon : ClassBaseIconDisaster {
 					float valX = arrXGrad [posX];
 
 					Vector2 posGrad = new Vector2 (valX, worldScreenSize.y + 0.2f);
-					GameObject obj = Instantiate (itemGrad, posGrad, Quaternion.identity) as GameObject;
+					GameObject obj = Instantiate (itemGrad, posGrad, Quaternion.identity);
 					obj.transform.position = posGrad;
 
 					// Each slot is used only once, so the screen fills without repeats.

@@ -37,7 +37,7 @@ public class ClassGroundTectonic : ClassGroundBase {
 		// Stops 0.05 short of the target on the side it comes from.
 		endPosX -= 0.05f * coursMove;
 
-		startPosFon = ClassPicFon.PicFon.transform.position; ;
+		startPosFon = ClassPicFon.PicFon.transform.position;
 		maxPik2 = 0.02f;
 		curPic2 = 0f;
 		stepPos2 = 0.02f;

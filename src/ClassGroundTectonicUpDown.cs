@@ -89,10 +89,10 @@ public class ClassGroundTectonicUpDown : ClassGroundTectonic
     void makeTectonicUpDown()
     {
         // Each physics step moves 0.015 units in the current direction.
-        float stepForOley = 0.015f * coursMove;
+        float step = 0.015f * coursMove;
 
         Vector2 newPos;
-        newPos = new Vector3(transform.position.x, transform.position.y + stepForOley);
+        newPos = new Vector3(transform.position.x, transform.position.y + step);
 
 
         // Within one step of the target it snaps there and ends, so the piece never overshoots.

@@ -18,7 +18,7 @@ public class ClassHintText : MonoBehaviour
     IEnumerator waitABit()
     {
         // Waits 15 physics steps before it reads the icon position and subscribes.
-        for (int yy = 0; yy < 15; yy++)
+        for (int i = 0; i < 15; i++)
         {
             yield return new WaitForFixedUpdate();
         }
@@ -40,7 +40,7 @@ public class ClassHintText : MonoBehaviour
     IEnumerator waitABit2()
     {
         // Stays two physics steps after the selection before it unsubscribes and destroys itself.
-        for (int yy = 0; yy < 2; yy++)
+        for (int i = 0; i < 2; i++)
             yield return new WaitForFixedUpdate();
 
         NotificationCenter.getI.removeCallback(ClassBaseIconDisaster.DISASTER_SELECTED, iconSelected);

@@ -37,7 +37,7 @@ public class ClassIconBallDisaster : ClassBaseIconDisaster {
 
 	private void createBall(){
 		if(isActivate){
-			GameObject newObj=Instantiate(fireball,new Vector3(0,worldScreenSize.y*0.75f,0),Quaternion.identity) as GameObject;
+			GameObject newObj=Instantiate(fireball,new Vector3(0,worldScreenSize.y*0.75f,0),Quaternion.identity);
 			curBall=newObj.GetComponent<ClassFireBall>();
 			curBall.kForce*=kForce;
 			curBall.kRadiusBlow*=kRadiusBlow;

@@ -43,7 +43,7 @@ public class ClassIconBeeDisaster : ClassBaseIconDisaster {
 				curUley.GetComponent<ClassUley>().startBeesFlyToHome();
 				NotificationCenter.getI.removeCallback(Egg.EGG_DIE,new NotificationCenter.callback(eggHasDied));
 			}
-			curUley=Instantiate(uley,new Vector3(0,worldScreenSize.y,0),Quaternion.identity) as GameObject;
+			curUley=Instantiate(uley,new Vector3(0,worldScreenSize.y,0),Quaternion.identity);
 			curUley.GetComponent<ClassUley>().otskokBee=otskokBee;
 			curUley.GetComponent<ClassUley>().k_Forse=k_Forse;
 			curUley.GetComponent<ClassUley>().isOskConnected=isOskConnected;
@@ -107,7 +107,7 @@ public class ClassIconBeeDisaster : ClassBaseIconDisaster {
 	private GameObject getNeastEgg(Vector3 curAimPos){
 		GameObject[] opEggs=GameObject.FindGameObjectsWithTag("egg");
 		// Int32.MaxValue used as "no egg found yet".
-		float minDist=2147483647;
+		float minDist=int.MaxValue;
 		GameObject result=null;
 		foreach(GameObject curEgg in opEggs){
 			bool isBan=false;

@@ -59,12 +59,12 @@ public class ClassIconController : ClassBaseGameObject
         // Selection sort by x: each pass takes the leftmost remaining icon, so the lists come out
         // left to right; with no tagged icons, reading index 0 below throws.
         while (arrIconsCopy.Count > 0) {
-            float        xMax = int.MaxValue;
+            float        xMin = int.MaxValue;
             GameObject  curObj = null;
 
             foreach (GameObject c in arrIconsCopy) {
-                if (c.transform.position.x < xMax) {
-                    xMax = c.transform.position.x;
+                if (c.transform.position.x < xMin) {
+                    xMin = c.transform.position.x;
                     curObj = c;
                 }
             }
@@ -77,9 +77,7 @@ public class ClassIconController : ClassBaseGameObject
 
 		// Converts the top-right screen corner to world space, so the icon row is placed relative
 		// to the screen edges.
-		Vector3 v3_0 = new Vector3(Screen.width, Screen.height, 0);
-        
-        Vector3 vScreen = Camera.main.ScreenToWorldPoint(v3_0);               
+        Vector3 vScreen = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));               
 
         GameObject cObj = arrSortedIconDisasters[0] as GameObject;
 

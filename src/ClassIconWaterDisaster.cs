@@ -27,9 +27,7 @@ public class ClassIconWaterDisaster : ClassBaseIconDisaster
     public override void setActivate() {
         base.setActivate();
 
-        Vector3 vTmp = new Vector3(0, -0.1f, 0);
-
-        cloneWaterLine = Instantiate(waterLine, vTmp, Quaternion.identity);
+        cloneWaterLine = Instantiate(waterLine, new Vector3(0, -0.1f, 0), Quaternion.identity);
 
         // Listening for the release first keeps the same press that chose the icon from starting
         // the flood at once.

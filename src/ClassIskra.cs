@@ -9,8 +9,7 @@ public class ClassIskra : MonoBehaviour
 
     public void stopAnimate()
     {
-        var obj = gameObject;
-        DestroyObject(obj);
+        DestroyObject(gameObject);
     }
 
 

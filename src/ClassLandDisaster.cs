@@ -135,7 +135,7 @@ public class ClassLandDisaster : ClassBaseIconDisaster {
             cloneNozh.SetActive(true);
 
             float yGround = curGround.GetComponent<ClassGroundRazlom>().spriteRender.bounds.extents.y;
-            float yXGround = curGround.GetComponent<ClassGroundRazlom>().spriteRender.bounds.extents.x;
+            float xGround = curGround.GetComponent<ClassGroundRazlom>().spriteRender.bounds.extents.x;
 
             float yNozh = cloneNozh.GetComponent<Renderer>().bounds.extents.y;
             float xNozh = cloneNozh.GetComponent<Renderer>().bounds.extents.x;
@@ -143,7 +143,7 @@ public class ClassLandDisaster : ClassBaseIconDisaster {
             // Height always matches the ground; width only shrinks: a ground half-width of 2
             // against a marker half-width of 1 keeps a scale of 1, while 0.5 against 1 gives 0.5.
             float deltaY = yGround / yNozh;
-            float deltaX = yXGround / xNozh;
+            float deltaX = xGround / xNozh;
 
             if (deltaX > 1) deltaX = 1;
 
@@ -159,8 +159,8 @@ public class ClassLandDisaster : ClassBaseIconDisaster {
 
         if (isStarted == true) return;
         if (isNozhVisible && curGround != null) {
-            Vector3 vTmp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Vector3 v = new Vector3(vTmp.x, curGround.transform.position.y, 0);
+            Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 v = new Vector3(mousePos.x, curGround.transform.position.y, 0);
             // Clamped so the whole marker stays on the ground: a ground centred at 0 with
             // half-width 3 and a marker half-width of 0.5 keeps x within -2.5..2.5.
             float xLeft = curGround.transform.position.x - curGround.GetComponent<ClassGroundRazlom>().groundHalfWidth + nozhHalfWidth;

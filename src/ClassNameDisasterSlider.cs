@@ -13,7 +13,6 @@ public class ClassNameDisasterSlider : MonoBehaviour
 
     private static ClassNameDisasterSlider m_instance;
     private Vector3 startPosText1;
-    private Vector3 startPosText2;
 
 
     public static ClassNameDisasterSlider Instance
@@ -24,7 +23,7 @@ public class ClassNameDisasterSlider : MonoBehaviour
             {
                 GameObject obj = (GameObject)Instantiate(Resources.Load("nameDisaterInGame"));
                 // The prefab must hold Canvas/panel with this component.
-                m_instance = obj.transform.Find("Canvas").transform.Find("panel").GetComponent<ClassNameDisasterSlider>();
+                m_instance = obj.transform.Find("Canvas").Find("panel").GetComponent<ClassNameDisasterSlider>();
                 // Awake is called by hand because the getter returns at once and needs the fields
                 // set.
                 m_instance.Awake();
@@ -48,11 +47,9 @@ public class ClassNameDisasterSlider : MonoBehaviour
 
         textDisaster.enabled = true;
         textDisaster.text = nameDisaster;
-        int fontSize = textDisaster.fontSize;
 
         // The size is always forced to 60 whatever the prefab uses.
-        fontSize = 60;
-        textDisaster.fontSize = fontSize;
+        textDisaster.fontSize = 60;
 
         // Left edge in world units for text centred at x 0; 300 px wide gives -1.5.
         float newX = 0 - (textDisaster.preferredWidth) / 2 / 100;
@@ -62,14 +59,11 @@ public class ClassNameDisasterSlider : MonoBehaviour
         // move it 0.5.
         if (newX < miniX)
         {
-            float diff = (float)(miniX - newX);
+            float diff = miniX - newX;
 
             var v3 = startPosText1;
             v3.x = v3.x + diff;
             textDisaster.GetComponent<RectTransform>().position = v3;
-
-            var v4 = startPosText2;
-            v4.x = v4.x + diff;
         }
     }
 

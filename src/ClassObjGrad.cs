@@ -21,23 +21,21 @@ public class ClassObjGrad : MonoBehaviour {
 		m_Instance = this;
 		SpriteRenderer srend;
 		string realName;
-		string nameObj;
 		srend = GetComponent<SpriteRenderer>();
 		// The serialized sprite name is only a key for picking the device-specific sprite.
 		realName = srend.sprite.name;
-		nameObj = ClassGameManager.Instance.getRealNameImageForDevice(realName);
-		realName = nameObj;
+		realName = ClassGameManager.Instance.getRealNameImageForDevice(realName);
 		srend.sprite = Resources.Load<Sprite>("Sprites/"+realName);
 		if(ClassGameManager.Instance.isLowDevice) {
 			transform.localScale*=1.5f;
 		}
 		// Top-right corner of the screen in world units; only its y is used.
-		Vector3 worldScreenSize = Camera.main.ScreenToWorldPoint (new Vector3 ((float)Screen.width, (float)Screen.height, 0.0f));
-		float hSr = srend.bounds.extents.y;
+		Vector3 worldScreenSize = Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width, Screen.height, 0.0f));
+		float halfHeight = srend.bounds.extents.y;
 		// Starts 1.15 half-heights above the top edge, fully hidden; the end point is 1.75
 		// half-heights lower, so 0.6 half-heights hang into view.
-		startPosY = worldScreenSize.y+hSr*1.15f;
-		endPosY = startPosY-(hSr*1.75f);
+		startPosY = worldScreenSize.y+halfHeight*1.15f;
+		endPosY = startPosY-(halfHeight*1.75f);
 		transform.position = new Vector2(0f, startPosY);
 	}
 	public void startGoObj() {

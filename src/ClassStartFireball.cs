@@ -43,12 +43,11 @@ public class ClassStartFireball : ClassFingerStart {
 		float distance = float.MaxValue;
 		foreach(Vector2 item in arrPointsMove)
 		{
-			Vector2 v2 = item;
 			// Moves at speedMove per fixed step until within one step of each point, then resets
 			// the distance for the next point.
 			while (distance > speedMove) {
-				transform.position = Vector2.MoveTowards (transform.position, v2, speedMove);
-				distance = Vector2.Distance (transform.position, v2);
+				transform.position = Vector2.MoveTowards (transform.position, item, speedMove);
+				distance = Vector2.Distance (transform.position, item);
 				yield return new WaitForFixedUpdate();
 			}
 			distance = float.MaxValue;

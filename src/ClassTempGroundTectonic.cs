@@ -27,7 +27,7 @@ public class ClassTempGroundTectonic : ClassBaseTempGroundTectonic {
         objGroundClass = mainGround.GetComponent<ClassGround>();
 
 		
-		posGround = (Vector2)mainGround.transform.position;
+		posGround = mainGround.transform.position;
 
 		findLimistLeftRight();
 
@@ -84,8 +84,8 @@ public class ClassTempGroundTectonic : ClassBaseTempGroundTectonic {
         while (true) {
             Vector2 posFrom = new Vector2(transform.position.x, curY);
             Vector2 posTo = new Vector2(endLookingPositionX, curY);
-            RaycastHit2D[] temp = Physics2D.LinecastAll(posFrom, posTo);
-            foreach(RaycastHit2D t in temp) {
+            RaycastHit2D[] hits = Physics2D.LinecastAll(posFrom, posTo);
+            foreach(RaycastHit2D t in hits) {
                 GameObject obj = t.collider.gameObject;
                 if (obj != mainGround) {
 					if (obj.tag == "rock" || obj.tag == "ground" || obj.tag == "ship") {

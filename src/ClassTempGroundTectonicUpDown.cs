@@ -28,7 +28,7 @@ public class ClassTempGroundTectonicUpDown : ClassBaseTempGroundTectonic {
 
 		objGroundClass = mainGround.GetComponent<ClassGround>();
 
-		posGround = (Vector2)mainGround.transform.position;
+		posGround = mainGround.transform.position;
 
 		findLimistUpDown();
 
@@ -98,8 +98,8 @@ public class ClassTempGroundTectonicUpDown : ClassBaseTempGroundTectonic {
         while(true) {
             Vector2 posFrom = new Vector2(curX, transform.position.y);
             Vector2 posTo = new Vector2(curX, endLookingPositionY);
-            RaycastHit2D[] temp = Physics2D.LinecastAll(posFrom, posTo);
-            foreach (RaycastHit2D t in temp) {
+            RaycastHit2D[] hits = Physics2D.LinecastAll(posFrom, posTo);
+            foreach (RaycastHit2D t in hits) {
                 GameObject obj = t.collider.gameObject;
                 if (obj != mainGround)
                     if (obj.tag == "rock" || obj.tag == "ground" || obj.tag == "ship") {

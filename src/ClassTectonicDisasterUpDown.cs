@@ -14,7 +14,7 @@ public class ClassTectonicDisasterUpDown : ClassBaseIconDisaster {
 
     override public void Start() {
         base.Start();
-        nameDisaster = "TECTONIC LIFT";
+        nameDisaster = TECTONIC_LIFT;
         nameDisasterEnglish = nameDisaster;
         nameDisaster = "构造抬升";
     }
@@ -51,26 +51,24 @@ public class ClassTectonicDisasterUpDown : ClassBaseIconDisaster {
         render.sprite = renderAfter.sprite;
         render.sortingLayerName = "areaGround";
         render.sortingOrder = 100;
-        Material mat = Resources.Load("Comic Sans MS", typeof(Material)) as Material;
-        render.material = mat;
+        render.material = Resources.Load("Comic Sans MS", typeof(Material)) as Material;
         Color col = render.material.color;
         col.a = 0.6f;
         render.material.color = col;
 
         objectTempGround = temp.AddComponent<ClassTempGroundTectonicUpDown>();
-        ClassTempGroundTectonicUpDown classTempGroundUpDown = objectTempGround as ClassTempGroundTectonicUpDown;
-        classTempGroundUpDown.mainGround = groundTectonic;
-        classTempGroundUpDown.isTestLimitsInUpdate = isTestLimitsInUpdate;
-        classTempGroundUpDown.stepTestLimits = stepTestLimits;
-        classTempGroundUpDown.shtrih = shtrih;
+        objectTempGround.mainGround = groundTectonic;
+        objectTempGround.isTestLimitsInUpdate = isTestLimitsInUpdate;
+        objectTempGround.stepTestLimits = stepTestLimits;
+        objectTempGround.shtrih = shtrih;
         // These per-ground flags must be set before the ghost's Start runs, because that is where
         // the vertical limits are first computed.
-        classTempGroundUpDown.isOffTectonicMoveDown = classGround.isOffTectonicMoveDown;
-        classTempGroundUpDown.isIgnorLimitsUp = classGround.isIgnorLimitsUp;
+        objectTempGround.isOffTectonicMoveDown = classGround.isOffTectonicMoveDown;
+        objectTempGround.isIgnorLimitsUp = classGround.isIgnorLimitsUp;
 
 		// When the press is virtual, the ghost tracks the hint finger instead of the pointer.
 		if (isVirtualMouseEvent)
-            classTempGroundUpDown.lookingObject = lookingObjectForTempGround;
+            objectTempGround.lookingObject = lookingObjectForTempGround;
 		ClassIconController.IconController.deactivateAllWorkedDisasters(this.gameObject);
 		// One MOUSE_UP subscription per press, removed again in mouseUp.
 		NotificationCenter.getI.addCallback(ClassGround.MOUSE_UP, mouseUp);

@@ -48,8 +48,7 @@ public class ClassTectonicDisaster : ClassBaseIconDisaster {
         render.sprite = renderAfter.sprite;
         render.sortingLayerName = "areaGround";
         render.sortingOrder = 100;
-        Material mat = Resources.Load("Comic Sans MS", typeof(Material)) as Material;
-        render.material = mat;
+        render.material = Resources.Load("Comic Sans MS", typeof(Material)) as Material;
         Color col = render.material.color;
         col.a = 0.6f;
         render.material.color = col;

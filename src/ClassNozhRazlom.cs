@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ClassNozhRazlom : ClassBaseGameObject {
+
+	void Start () {
+		base.Start();
+	}
+
+
+}
