@@ -12,8 +12,8 @@ public class ClassAdMobeInterlevelAds : MonoBehaviour
 	public static ClassAdMobeInterlevelAds Instance {
 		get {
 			if (m_Instance == null) {
-				GameObject prefabInterleveAds = Instantiate (Resources.Load ("adMobeInterlevel")) as GameObject;
-				m_Instance = prefabInterleveAds.GetComponent<ClassAdMobeInterlevelAds> ();
+				GameObject interlevelAds = Instantiate (Resources.Load ("adMobeInterlevel")) as GameObject;
+				m_Instance = interlevelAds.GetComponent<ClassAdMobeInterlevelAds> ();
 			}
 			return m_Instance;
 		}

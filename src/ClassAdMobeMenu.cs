@@ -11,7 +11,7 @@ public class ClassAdMobeMenu:MonoBehaviour {
 		get {
 			if (m_Instance == null) {
 				GameObject prefabMenuAds = Resources.Load ("adMobeMenu") as GameObject;
-				m_Instance = ((GameObject)Instantiate (prefabMenuAds)).GetComponent<ClassAdMobeMenu> ();
+				m_Instance = Instantiate (prefabMenuAds).GetComponent<ClassAdMobeMenu> ();
 			}
 			return m_Instance;
 		}

@@ -14,7 +14,7 @@ public class ClassAdMobeReward : MonoBehaviour
 		get {
 			if (m_Instance == null) {
 				GameObject prefabRewardAds = Resources.Load ("adMobeReward") as GameObject;
-				m_Instance = ((GameObject)Instantiate (prefabRewardAds)).GetComponent<ClassAdMobeReward> ();
+				m_Instance = Instantiate (prefabRewardAds).GetComponent<ClassAdMobeReward> ();
 
 			}
 			return m_Instance;

@@ -126,7 +126,6 @@ public class ClassBaseButton:
 	void OnMouseDown() {
 		print("ClassBaseButton OnMouseDown!!!!!!");	
 		bImage.color = new Color (0.8f, 0.8f, 0.8f);  
-		bImage.color =  new Color (0.8f, 0.8f, 0.8f); 
 	}  
 
 	public virtual void endActionAlpha1(){

@@ -25,7 +25,6 @@ public class ClassBaseMenuSlider:ClassBaseGameObject {
 
 	public bool isStartClose=false;
 
-	#region implemented abstract members of ClassBaseGameObject
 
 	public override void Start ()
 	{
@@ -139,7 +138,5 @@ public class ClassBaseMenuSlider:ClassBaseGameObject {
 		ArrBaseMenuSliders.Remove (this);
 		base.destroy ();
 	}
-
-	#endregion
 
 }

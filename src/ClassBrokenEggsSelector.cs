@@ -13,8 +13,7 @@ public class ClassBrokenEggsSelector : ClassBaseButton {
 		if (Egg.GetCountBroken() == 0){
             gameObject.SetActive(false);
         }else{
-            string countBroken = Egg.GetCountBroken().ToString();
-            textBroken.text = "" + countBroken;
+            textBroken.text = Egg.GetCountBroken().ToString();
         }
 	}
 

@@ -7,6 +7,6 @@ public class ClassButGDPR : ClassBaseButton {
 		base.OnPointerClick(eventData);
 
 		// Instantiates the consent prefab on every click.
-		GameObject sliderGDPR = Instantiate(Resources.Load("sliderGDRP")) as GameObject;
+		Instantiate(Resources.Load("sliderGDRP"));
 	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using System.Net.Mail;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 

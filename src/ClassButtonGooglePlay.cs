@@ -109,7 +109,7 @@ public class ClassButtonGooglePlay : ClassBaseButton
             // отобразить слайд о входе с окном предложения о сохранении игрового счета
             if (buttonGooglePlay != null)
             {
-                var obj = (GameObject)Instantiate(Resources.Load("sliderGPG"));
+                Instantiate(Resources.Load("sliderGPG"));
             }
         }
 

@@ -98,12 +98,12 @@ public class ClassCanvasMainMenu : MonoBehaviour
 
 	public void onClickSettings()
 	{
-		GameObject isliderSettings = (GameObject)Instantiate (Resources.Load ("sliderSettings"));
+		Instantiate (Resources.Load ("sliderSettings"));
 	}
 
 	public void onClickSocial()
 	{
-		GameObject sliderSocial = (GameObject)Instantiate (Resources.Load ("sliderSocial"));
+		Instantiate (Resources.Load ("sliderSocial"));
 	}
 
 	public void onClickAchievements()

@@ -34,8 +34,7 @@ public class ClassFlyingFireInMainMenu : ClassBaseObject {
 		// The fade is started once, the first time the meteor passes one screen height below the
 		// centre.
 		if (!isFadingWas) {
-			Vector3 posReal = transform.position;
-			if (posReal.y < -worldScreenSize.y * 1f) {
+			if (transform.position.y < -worldScreenSize.y * 1f) {
 				if (soundMeteorFly != null) {
 					soundMeteorFly.fading (true, 0.015f);
 				}

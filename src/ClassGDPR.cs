@@ -18,7 +18,7 @@ public class ClassGDPR : ClassBaseMenuSlider {
 
 	public void clickYes(){
 		// Consent is stored as the string "0".
-		SetValueGDRP ("0");
+		SetValueGDPR ("0");
 		clickClose ();
 	}
 
@@ -41,8 +41,8 @@ public class ClassGDPR : ClassBaseMenuSlider {
 		return resKey;
 	}
 
-	public static void SetValueGDRP(string value){
-		Debug.Log ("ClassGDPR SetValueGDRP=" + value);
+	public static void SetValueGDPR(string value){
+		Debug.Log ("ClassGDPR SetValueGDPR=" + value);
 		PlayerPrefs.SetString (KEY_GDPR, value);
 	}
 

@@ -6,7 +6,6 @@ using UnityEngine;
 public class ClassGameManager
 {
 
-	public int aaa;
 	static private ClassGameManager m_instance;
 
 	/// <summary>
@@ -25,17 +24,17 @@ public class ClassGameManager
 		}
 	}
 
-	public string getRealNameImageForDevice(string n){
+	public string getRealNameImageForDevice(string nameImage){
 		// High quality removes every "_low" in the name; low quality appends "_low" once, so "sky"
 		// becomes "sky_low".
 		if (!isLowDevice) {
-			n = n.Replace ("_low", string.Empty); 
+			nameImage = nameImage.Replace ("_low", string.Empty); 
 
-		} else if(!n.EndsWith("_low")){
-			n += "_low"; 
+		} else if(!nameImage.EndsWith("_low")){
+			nameImage += "_low"; 
 		}
 
-		return n;
+		return nameImage;
 
 	}
 
@@ -43,7 +42,7 @@ public class ClassGameManager
 	{
 		m_instance = this;
 		// A 2048 texture limit, or both screen sides under 960 pixels, counts as a low device.
-		if (SystemInfo.maxTextureSize == 2048 || (Screen.width < 960f && Screen.height <960f)) {
+		if (SystemInfo.maxTextureSize == 2048 || (Screen.width < ClassConstants.LOW_DEVICE_FRONTIER && Screen.height < ClassConstants.LOW_DEVICE_FRONTIER)) {
 			isLowDevice = true;
 		} else {
 			isLowDevice = false;
@@ -55,7 +54,6 @@ public class ClassGameManager
 
 	public static bool GetIsBackButtonHappenForSience(){
 		
-		int numOfBaseMenusInStack = ClassBaseMenuSlider.ArrBaseMenuSliders.Count;
 		// True only when back was pressed and neither slider menus nor the promo are open.
 		return TestIfPressAndroidBackButton () && GetCountDialodWindows() == 0;
 

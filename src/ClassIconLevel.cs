@@ -17,7 +17,8 @@ public class ClassIconLevel : ClassBaseGameObject {
 	public static string ScoreLevel = "ScoreLevel";
 	public static string MaxScoreLevel = "MaxScoreLevel";
 	public static string NumLevelReadyForOpen = "NumLevelReadyForOpen";
-	public static string IS_GAMEOVER = "IS_GAMEOVER";	public static string MAX_LEVELS = "MAX_LEVELS";
+	public static string IS_GAMEOVER = "IS_GAMEOVER";
+	public static string MAX_LEVELS = "MAX_LEVELS";
 	
 	/// <summary>
 	/// This is a registry of live icons, used by CancelCurrent and GetCurrentPositionY. Icons join
@@ -62,17 +63,17 @@ public class ClassIconLevel : ClassBaseGameObject {
 		close();
 		loadShareData();
 		ArrIcons.Add(this);
-		int s = ClassScores.GetScores(numLevel);
-		textscores.text = s.ToString();
-		if (s<1) {
+		int scores = ClassScores.GetScores(numLevel);
+		textscores.text = scores.ToString();
+		if (scores<1) {
 			textscores.gameObject.SetActive(false);
 		}
 	}
 
 	void loadShareData() {
-		int o = PlayerPrefs.GetInt(OpenLevel+numLevel);
+		int openSaved = PlayerPrefs.GetInt(OpenLevel+numLevel);
 		// Level 1 always opens, even with no stored key, and open() then saves that key.
-		if (o==1 || numLevel == 1) {
+		if (openSaved==1 || numLevel == 1) {
 			open();
 			int cur = PlayerPrefs.GetInt(NumCurrentLevel);
 			if (numLevel == cur) {
@@ -85,7 +86,6 @@ public class ClassIconLevel : ClassBaseGameObject {
 			// This must run after setPassed. A passed level without a NoSkipLevel flag is drawn
 			// locked, but isOpenTemp keeps it clickable.
 			testSkipLevel();
-			int rer = PlayerPrefs.GetInt(ScoreLevel+numLevel);
 		}
 		else {
 			close();
@@ -94,7 +94,7 @@ public class ClassIconLevel : ClassBaseGameObject {
 			int open = PlayerPrefs.GetInt(NumLevelReadyForOpen);
 			if (open == numLevel) {
 				ClassSound.InitAndPlay("openNextLevel", 2, true);
-				Invoke("openReadyLelel", 1.2f);
+				Invoke("openReadyLevel", 1.2f);
 			}
 		}
 	}
@@ -171,8 +171,7 @@ public class ClassIconLevel : ClassBaseGameObject {
 	public static float GetCurrentPositionY() {
 		foreach (ClassIconLevel icon in ArrIcons) {
 			if ( icon.isCurrent ) {
-				float res = icon.transform.position.y;
-				return res;
+				return icon.transform.position.y;
 			}
 		}
 		// Returns the world y of the first current icon, or 0 if none is current.
@@ -210,7 +209,7 @@ public class ClassIconLevel : ClassBaseGameObject {
 		return s==1;
 	}
 
-	void openReadyLelel() {
+	void openReadyLevel() {
 		Instantiate(openLevelSalute, this.transform.position, Quaternion.identity, this.transform.parent);
 		StartCoroutine(waitOpenNew());
 	}

@@ -12,7 +12,7 @@ public class ClassIconSliderCoints : ClassIconButSliderShop {
 	
 	public static bool IsLocked = false;
 	public static System.Collections.ArrayList ArrIcons = new System.Collections.ArrayList();	
-	public static bool qawe = false;
+
 
 	public string idProduct;
 	public Text textFieldValueCost;

@@ -44,7 +44,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
 
     private GameObject galka;
 
-    private GameObject imabeBuy;
+    private GameObject imageBuy;
 
     private GameObject imagePrice;
 
@@ -77,7 +77,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
             nameWardrobe = FASHION;
         setChineText();
         galka = transform.Find("picGalIconWardrobe").gameObject;
-        imabeBuy = transform.Find("imageBuy").gameObject;
+        imageBuy = transform.Find("imageBuy").gameObject;
         imagePrice = transform.Find("imagePrice").gameObject;
         imagePic = transform.Find("Image").gameObject;
         butFree = transform.Find("butFree").gameObject;
@@ -118,7 +118,7 @@ public class ClassIconSliderWardrobe : ClassIconButSliderShop {
 
     private void hideBuyButton(bool isBuyByAds) {
         butFree.SetActive(false);
-        imabeBuy.SetActive(false);
+        imageBuy.SetActive(false);
         imagePrice.SetActive(false);
         isSales = true;
         // The picture moves down 0.3 only once per icon, even though selectThis calls

@@ -115,7 +115,7 @@ public class ClassLevelMenu : MonoBehaviour
 
     public static void ShowSliderPause()
     {
-        GameObject go = ((GameObject)GameObject.Instantiate(Resources.Load("sliderPause")));
+        GameObject.Instantiate(Resources.Load("sliderPause"));
     }
 
     //Победа - в игре и пропуске
@@ -127,7 +127,7 @@ public class ClassLevelMenu : MonoBehaviour
     IEnumerator waitShowSliderCompleteLevel()
     {
         yield return new WaitForFixedUpdate();
-        GameObject go = ((GameObject)GameObject.Instantiate(Resources.Load("sliderCompleteLevel")));
+        GameObject.Instantiate(Resources.Load("sliderCompleteLevel"));
     }
 
 

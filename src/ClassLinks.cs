@@ -271,13 +271,12 @@ public class ClassLinks
             app = ClassLinks.IOS;
         }
 
-        var eventName = what;
         var parameter = new Dictionary<string, object>()
         {
             { where, app }
         };
 
-        Analytics.CustomEvent(eventName, parameter);
+        Analytics.CustomEvent(what, parameter);
     }
 
 

@@ -16,6 +16,6 @@ public class ClassMoreGames : ClassBaseButton
         FROM_WHERE = fromWhereForSlider;
 
         ClassLinks.SendStatistic(ClassLinks.CLICK_MOREGAMES, fromWhere);
-        GameObject obj = (GameObject)Instantiate(Resources.Load("sliderPromo"));
+        Instantiate(Resources.Load("sliderPromo"));
     }
 }

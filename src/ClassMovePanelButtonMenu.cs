@@ -24,8 +24,8 @@ public class ClassMovePanelButtonMenu : ClassBasePartStory
     {
         // Rect height divided by 100 gives world units; the exit point sits two heights below the
         // bottom edge.
-        float heigh = GetComponent<RectTransform>().rect.size.y / 100;
-        float bottomYWorldPosition = -worldScreenSize.y - heigh * 2;
+        float height = GetComponent<RectTransform>().rect.size.y / 100;
+        float bottomYWorldPosition = -worldScreenSize.y - height * 2;
         return new Vector3(transform.position.x, bottomYWorldPosition, transform.position.z);
     }
 

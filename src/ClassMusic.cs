@@ -11,7 +11,7 @@ public class ClassMusic : MonoBehaviour
     private static ClassMusic Music;
     private static string NameCurrentMus = string.Empty;
 
-    private int nn;
+    private int countBackKeyFrames;
 
     static ClassMusic Instance
     {
@@ -58,8 +58,7 @@ public class ClassMusic : MonoBehaviour
 
     public static void PlayMusicByName(string nameMusic, float volume = 1, bool isLooping = true)
     {
-        AudioClip au = ClassSound.GetAudioclipByName(nameMusic);
-        PlayMusic(au, volume, isLooping);
+        PlayMusic(ClassSound.GetAudioclipByName(nameMusic), volume, isLooping);
     }
 
     public static void StopMusic()
@@ -91,23 +90,23 @@ public class ClassMusic : MonoBehaviour
 
     void Update()
     {
-        // Only the first frame of a held Escape counts as a press; nn jumps to 100 so holding
-        // never triggers again.
+        // Only the first frame of a held Escape counts as a press; countBackKeyFrames jumps to 100
+        // so holding never triggers again.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if ((++nn) < 2)
+            if ((++countBackKeyFrames) < 2)
             {
                 ClassGameManager.IsBackBtnDownWas = true;
             }
             else
             {
                 ClassGameManager.IsBackBtnDownWas = false;
-                nn = 100;
+                countBackKeyFrames = 100;
             }
         }
         else
         {
-            nn = 0;
+            countBackKeyFrames = 0;
             ClassGameManager.IsBackBtnDownWas = false;
         }
 

@@ -10,8 +10,8 @@ public class ClassPartStory2 : ClassBasePartStory {
 		RectTransform rt = GetComponent<RectTransform> ();
 		Rect rect = rt.rect;
 		Vector2 sizeWithScale = rect.size;
-		float hhh = sizeWithScale.y / 100f;
-		float place = worldScreenSize.y+hhh*1.2f;
+		float height = sizeWithScale.y / 100f;
+		float place = worldScreenSize.y+height*1.2f;
 		Vector3 scenePosition = transform.position;
 		return new Vector3(scenePosition.x,place,transform.position.z);
 	}

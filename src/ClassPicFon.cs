@@ -11,7 +11,7 @@ public class ClassPicFon : MonoBehaviour {
 	
 	public static ClassPicFon PicFon;
 	
-	int n;
+	int countFlash;
 	int coursMove = 1;
 	
 	Image fon;
@@ -73,7 +73,7 @@ public class ClassPicFon : MonoBehaviour {
 		PicFon.startFlash ();
 	}
 	public void startFlash() {
-		n = 0;
+		countFlash = 0;
 		Invoke ("actionFlash",0.01f);
 	}
 	void actionFlash() {
@@ -81,10 +81,10 @@ public class ClassPicFon : MonoBehaviour {
 		if(ClassLevelController.LevelController.isPause) return;
 		float col = 1f;
 		// Alternates brightness 1 and 1.6 over 19 steps, then returns to white.
-		if((++n)%2==0) {
+		if((++countFlash)%2==0) {
 			col = 1.6f;
 		}
-		if(n<20) {
+		if(countFlash<20) {
 			createFonColor (col, col, col);
 			Invoke ("actionFlash",Random.Range(0.02f, 0.06f));
 		} else {

@@ -9,19 +9,18 @@ public class ClassScoresInterLevel : ClassBaseButton {
 	public override void Start () {
 		base.Start ();
 		// Hidden unless the level has a score of at least 1.
-		int sc = ClassScores.GetScores (ClassLevelController.NumLevel);
-		if (sc < 1)
+		int scores = ClassScores.GetScores (ClassLevelController.NumLevel);
+		if (scores < 1)
 		{
 			gameObject.SetActive (false);
 			return;
 		}
-		string vall = string.Empty + sc;
-		fieldScores.text = string.Empty+vall;
+		fieldScores.text = string.Empty + scores;
 	}
 	public override void OnPointerClick(PointerEventData eventData)
 	{
 		base.OnPointerClick(eventData);
-		print ("ClassBrokenEggsSelector OnPointerClick");
+		print ("ClassScoresInterLevel OnPointerClick");
 		ClassLinks.ClickLeaderboardTimer();
 	}
 }

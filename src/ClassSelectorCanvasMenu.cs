@@ -26,7 +26,7 @@ public class ClassSelectorCanvasMenu : MonoBehaviour
 			Camera.main.orthographicSize = newSize;
 			
 			// Ratio against a base camera size of 3.5, for other scripts to scale by.
-			KoefChangeSizeCamera = newSize / 3.5f;
+			KoefChangeSizeCamera = newSize / ClassConstants.MIN_SIZE_CAMERA;
 
 				showMainMenuAdsInSelector();
 			//  Сбрасываем счетчик попыток

@@ -123,7 +123,7 @@ public class ClassSelectorScroll :ClassBaseGameObject,IPointerDownHandler{
 		if(isDrag) {
 			Vector3 curPos=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			float deltaY=curPos.y-lastMousePos.y;
-			float deltaYY=Mathf.Abs(curPos.y-startMousePos.y);
+			float dragDistance=Mathf.Abs(curPos.y-startMousePos.y);
 			float posY=transform.position.y+deltaY;
 			if(posY>startPos.y) {
 				posY=startPos.y;
@@ -134,7 +134,7 @@ public class ClassSelectorScroll :ClassBaseGameObject,IPointerDownHandler{
 
 			// Once the finger has travelled over 0.3 world units from the press, the gesture
 			// counts as a drag rather than a tap.
-			if(deltaYY>0.3f) {
+			if(dragDistance>0.3f) {
 				isMoveWas=true;
 			}
 			oldPos=transform.position;

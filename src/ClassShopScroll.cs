@@ -67,18 +67,19 @@ public class ClassShopScroll : MonoBehaviour {
 	}
 
 
-	int n;
+	int countSteps;
 	/// <summary>
 	/// Shows the panel far off-screen for two physics steps so its icons exist and are placed
-	/// before they are collected and measured. n is reset at the end so the next call waits again.
+	/// before they are collected and measured. countSteps is reset at the end so the next call
+	/// waits again.
 	/// </summary>
 	IEnumerator firstUpdate() {
 		movePanel.transform.position=new Vector2(0,1000);
 		movePanel.SetActive(true);
 		do {
 			yield return new WaitForFixedUpdate();
-			n++;
-		} while(n<2);
+			countSteps++;
+		} while(countSteps<2);
 		movePanel.transform.position=new Vector2(0,0);
 		arrSliderBut.Clear();
 	
@@ -91,7 +92,7 @@ public class ClassShopScroll : MonoBehaviour {
 		currentIcon=getIconByNum(curNumIcon);
 
 		moveToTarget(currentIcon,false);
-		n=0;
+		countSteps=0;
 		if(nameOpenMode==ClassShopScroll.COINTS) {
 			movePanelCoints.GetComponent<ClassSliderCoints>().testConnected();
 		}
@@ -138,10 +139,10 @@ public class ClassShopScroll : MonoBehaviour {
 		if(IsLockMove) {
 			return;
 		}
-		GameObject tar=getNeastTarget();
+		GameObject target=getNeastTarget();
 		// A swipe that did not leave the current icon still advances one icon in the swipe
 		// direction, clamped to 1..Count, so a short flick pages.
-		if(IsWasMove&&tar==currentIcon) {
+		if(IsWasMove&&target==currentIcon) {
 			float delta=movePanel.transform.position.x-lastPanelPos.x;
 			if(Mathf.Abs(delta)!=0) {
 				int dir=1;
@@ -149,13 +150,13 @@ public class ClassShopScroll : MonoBehaviour {
 				if(delta<0) {
 					dir=-1;
 				}
-				int num=tar.GetComponent<ClassIconButSliderShop>().numIcon;
+				int num=target.GetComponent<ClassIconButSliderShop>().numIcon;
 				num=num-dir;
 				num=Mathf.Clamp(num,1,arrSliderBut.Count);
-				tar=getIconByNum(num);
+				target=getIconByNum(num);
 			} 
 		}
-		moveToTarget(tar);
+		moveToTarget(target);
 
 	
 	}
@@ -176,7 +177,7 @@ public class ClassShopScroll : MonoBehaviour {
 	/// </summary>
 	GameObject getNeastTarget(){
 		float min=float.MaxValue;
-		GameObject g=null;
+		GameObject nearest=null;
 
 		
 		foreach (GameObject item in arrSliderBut) {
@@ -185,12 +186,12 @@ public class ClassShopScroll : MonoBehaviour {
 			float nearX=Mathf.Abs(item.transform.position.x);
 			if(nearX<min) {
 				min=nearX;
-				g=item;
+				nearest=item;
 			}
 			
 			
 		}
-		return g;
+		return nearest;
 	}
 
 
@@ -262,7 +263,6 @@ public class ClassShopScroll : MonoBehaviour {
 		curNumIcon=PlayerPrefs.GetInt(COINTS,3);
 		// Coins is the only tab that explicitly activates its panel here; firstUpdate activates
 		// the others.
-		movePanel=null;
 		movePanel=movePanelCoints;
 		movePanel.SetActive(true);
 		movePanelWardrobe.SetActive(false);

@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class ClassShowAdsButton : ClassBaseButton
 {
-	private bool isAminExists;
+	private bool isAnimExists;
 	
 	private Animator animator;
 
@@ -17,9 +17,9 @@ public class ClassShowAdsButton : ClassBaseButton
 		base.Start ();
 
 		animator = GetComponent<Animator>();
-		isAminExists = animator != null;
+		isAnimExists = animator != null;
 
-		if (isAminExists)
+		if (isAnimExists)
 		{
 			// The animation is frozen until an ad is ready.
 			animator.speed = 0;
@@ -61,7 +61,7 @@ public class ClassShowAdsButton : ClassBaseButton
 		{
 				but.interactable = ClassAdMobeReward.IsAdsReadyToShow;
 				
-				if (isAminExists)
+				if (isAnimExists)
 				{
 					if(but.interactable) {
 						animator.speed = 1;

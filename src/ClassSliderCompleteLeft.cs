@@ -43,7 +43,7 @@ public class ClassSliderCompleteLeft : ClassSliderCompleteRight {
 	}
 
 	public void clickIconPancho(){
-		print ("ClassSliderCompleteLeft clickSnailAppstore");
+		print ("ClassSliderCompleteLeft clickIconPancho");
 		// Defaults to the Play store link; only an iPhone player swaps in the App Store link.
 		string url="https://play.google.com/store/apps/details?id=com.example.AmigoPancho1G";
 

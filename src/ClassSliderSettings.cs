@@ -99,7 +99,7 @@ public class ClassSliderSettings : ClassBaseMenuSlider {
 
 
 	public void onClickClearProgress(){
-		GameObject slider=(GameObject)Instantiate (Resources.Load ("sliderClearProgress"));
+		Instantiate (Resources.Load ("sliderClearProgress"));
 	}
 
 	bool isClick_1;

@@ -12,7 +12,7 @@ public class ClassSliderWardrobe : MonoBehaviour {
 		SliderWardrobe = this;
 	}
 
-	public void clickIconWardrobe(ClassIconSliderWardrobe iconConts){
+	public void clickIconWardrobe(ClassIconSliderWardrobe iconWardrobe){
 		
 		if (!ClassShopScroll.IsWasMove) {
 

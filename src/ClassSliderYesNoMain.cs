@@ -21,7 +21,7 @@ public class ClassSliderYesNoMain : MonoBehaviour {
 		// A new message drops the last one's timer. Zero or negative means no automatic close.
 		SliderYesNoMain.StopCoroutine ("waitClose");
 		if (timeWaitToClose > 0) {
-			SliderYesNoMain.startAutimaticClose (timeWaitToClose);
+			SliderYesNoMain.startAutomaticClose (timeWaitToClose);
 		}
 	}
 
@@ -43,7 +43,7 @@ public class ClassSliderYesNoMain : MonoBehaviour {
 		SliderYesNoMain.showPicSkip ();
 	}
 
-	void startAutimaticClose (int timeWaitToClose)
+	void startAutomaticClose (int timeWaitToClose)
 	{
 		StartCoroutine ("waitClose", timeWaitToClose);
 	}

@@ -74,8 +74,7 @@ public class ClassSound : MonoBehaviour {
 
 	public static AudioClip GetAudioclipByName(string nameClip)
 	{
-		AudioClip s = Resources.Load(path + nameClip) as AudioClip;
-		return s;
+		return Resources.Load(path + nameClip) as AudioClip;
 	}
 
 	public static void SetIsMute(bool isMute)

@@ -23,12 +23,12 @@ public class ClassStory : MonoBehaviour {
 		}
 	}
 
-	int n;
+	int countSteps;
 
 	IEnumerator waitABit()
 	{
 		// Waits nine fixed steps, then finishes the story unless the next button was pressed.
-		while (++n < 10) {
+		while (++countSteps < 10) {
 			yield return new WaitForFixedUpdate();
 		}
 		if (!ClassButStoryNext.IsBtnPress) {
