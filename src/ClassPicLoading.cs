@@ -25,7 +25,7 @@ public class ClassPicLoading : MonoBehaviour {
 	/// </summary>
 	void startAnim() {
 		// The int Range overload excludes the maximum, so the index stays within the array.
-		int numRand = (int)Random.Range(0, countAnim);
+		int numRand = Random.Range(0, countAnim);
 		ClassAnimGrozaInMainMenu anims = arrAnimGroza[numRand];
 		anims.playAnimate ();
 		Invoke ("startAnim", Random.Range(0.5f, 3.5f));
