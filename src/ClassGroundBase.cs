@@ -33,9 +33,9 @@ public class ClassGroundBase : ClassStaticObjects {
 
 	public void updateLine () {
 		
-		Vector2 s = boxCollider.size;
-		float width = s.x/2;
-		float height = s.y/2;
+		Vector2 size = boxCollider.size;
+		float width = size.x/2;
+		float height = size.y/2;
 
 		Vector2 pos = transform.position;
 

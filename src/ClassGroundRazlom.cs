@@ -147,11 +147,11 @@ public class ClassGroundRazlom : ClassGroundSeisma {
 		// A piece whose half-width is 0.07 units or less is not spawned, so a cut near an edge
 		// leaves only one piece. The return value is still computed either way.
 		if (kWidth > 0.07) {
-			GameObject g = Instantiate (ground, new Vector3 (centerX, transform.position.y, 0f), transform.rotation);
-			g.transform.localScale = new Vector3 (summ, height, 0);
-			g.GetComponent<ClassGround> ().deltaRectTextureX = deltaX;
+			GameObject newGround = Instantiate (ground, new Vector3 (centerX, transform.position.y, 0f), transform.rotation);
+			newGround.transform.localScale = new Vector3 (summ, height, 0);
+			newGround.GetComponent<ClassGround> ().deltaRectTextureX = deltaX;
 
-			g.GetComponent<Renderer> ().material.color = color;
+			newGround.GetComponent<Renderer> ().material.color = color;
 		}
 
 		// Returns the piece width plus the full cut width, which the caller adds to the texture

@@ -200,13 +200,11 @@ public class ClassIconLevel : ClassBaseGameObject {
 	}
 
 	public static bool GetIsLevelOpen ( int numberLevel ) {
-		int s = PlayerPrefs.GetInt(OpenLevel+numberLevel);
-		return s==1;
+		return PlayerPrefs.GetInt(OpenLevel+numberLevel)==1;
 	}
 
 	public static bool GetIsLevelPassed ( int numberLevel ) {
-		int s = PlayerPrefs.GetInt(PassedLevel+numberLevel);
-		return s==1;
+		return PlayerPrefs.GetInt(PassedLevel+numberLevel)==1;
 	}
 
 	void openReadyLevel() {

@@ -30,9 +30,9 @@ public class ClassMath : MonoBehaviour
         float stepforDistance = 0;
         while (stepforDistance < distance)
         {
-            Vector3 a = getPointOnSegment(start, end, stepforDistance);
-            a /= 100;
-            arrPoints.Add(a);
+            Vector3 point = getPointOnSegment(start, end, stepforDistance);
+            point /= 100;
+            arrPoints.Add(point);
             stepforDistance += step;
         }
         return arrPoints;
