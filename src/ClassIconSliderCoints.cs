@@ -13,7 +13,6 @@ public class ClassIconSliderCoints : ClassIconButSliderShop {
 	public static bool IsLocked = false;
 	public static System.Collections.ArrayList ArrIcons = new System.Collections.ArrayList();	
 
-
 	public string idProduct;
 	public Text textFieldValueCost;
 	public GameObject piclockIcon;
